@@ -17,6 +17,7 @@ namespace PRAXIS_Stick
     {
         DataTable tabelle;
         DataView sicht;
+        string datei = "Allergien.xml", element = "Allergie", kopf = "Seit", hilfe = "Allergien";
 
         private System.ComponentModel.IContainer components = null;
 
@@ -36,6 +37,19 @@ namespace PRAXIS_Stick
             Tools.Resize(this);
         }
 
+        /// <summary>
+        /// Die gleiche Liste fuer eine andere Datei: element benennt die Datensaetze und die Spalte.
+        /// </summary>
+        protected Allergien(string datei, string element, string kopf, string titel)
+            : this()
+        {
+            this.datei = datei;
+            this.element = rbAllergie.Text = element;
+            this.kopf = kopf;
+            hilfe = titel;
+            Text = "PRAXISstick: " + titel;
+        }
+
         private void Allergien_KeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
         {
             // F1 reaches the form from any focused control because KeyPreview is set.
@@ -49,12 +63,12 @@ namespace PRAXIS_Stick
         private void Allergien_Load(object sender, EventArgs e)
         {
             XmlDocument DocAllergien = new XmlDocument();
-            DocAllergien.Load(CheckData.GetUserPath() + "Allergien.xml");
+            DocAllergien.Load(CheckData.GetUserPath() + datei);
             XmlNode ndAllergien = DocAllergien.DocumentElement;
             XmlNode ndAerzte;
             // With no entries the doctor file is never read. The selection group is hidden so no
             // filter can run against an empty grid.
-            int	anzAll = ndAllergien.SelectNodes("Allergie").Count;
+            int	anzAll = ndAllergien.SelectNodes(element).Count;
             if (anzAll == 0)
             {
                 MessageBox.Show("Keine Daten vorhanden", "", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -76,7 +90,7 @@ namespace PRAXIS_Stick
                     {
                         tabelle = new DataTable("Allergien");
                         tabelle.Columns.Add("Datum", System.Type.GetType("System.DateTime"));
-                        tabelle.Columns.Add("Allergie", System.Type.GetType("System.String"));
+                        tabelle.Columns.Add(element, System.Type.GetType("System.String"));
                         tabelle.Columns.Add("Arzt", typeof(string));
                         tabelle.Columns.Add("Fach", typeof(string));
                         tabelle.Columns.Add("Id", typeof(string));
@@ -96,7 +110,7 @@ namespace PRAXIS_Stick
                     for (int i = 0; i < anzAll; i++)
                     {
                         arztCode = "";
-                        nd = ndAllergien.SelectNodes("Allergie").Item(i);
+                        nd = ndAllergien.SelectNodes(element).Item(i);
                         zeile = tabelle.NewRow();
                         // Each field has its own try. A missing element makes SelectSingleNode
                         // return null and the access throws, so only that cell stays empty and the
@@ -111,7 +125,7 @@ namespace PRAXIS_Stick
                         }
                         try
                         {
-                            zeile["Allergie"] = nd.SelectSingleNode("Bezeichnung").InnerText;
+                            zeile[element] = nd.SelectSingleNode("Bezeichnung").InnerText;
                         }
                         catch
                         {
@@ -176,7 +190,7 @@ namespace PRAXIS_Stick
                     // 2 Arzt, 3 Fach, 4 Id. Adding or moving a column shifts all of this styling.
                     dgvAllergien.DataSource = sicht;
                     dgvAllergien.Columns[0].DefaultCellStyle.Format = "d";
-                    dgvAllergien.Columns[0].HeaderText = "Seit";
+                    dgvAllergien.Columns[0].HeaderText = kopf;
                     dgvAllergien.Columns[0].Width = (int)(70 * Konstanten.SKALA_BREITE);
                     dgvAllergien.Columns[0].DefaultCellStyle.BackColor = Color.LightCyan;
                     dgvAllergien.Columns[0].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
@@ -201,7 +215,7 @@ namespace PRAXIS_Stick
 
         private void rbAllergie_CheckedChanged(object sender, System.EventArgs e)
         {
-            rbSort("Allergie");
+            rbSort(element);
         }
 
         private void rbArzt_CheckedChanged(object sender, System.EventArgs e)
@@ -247,7 +261,7 @@ namespace PRAXIS_Stick
             // Zeige Hilfedatei
             Help.ShowHelp(
                 this, CheckData.GetPath() + "PRAXIS-Stick.chm",
-                navigator, "Allergien");
+                navigator, hilfe);
         }
 
         private void bOK_Click(object sender, EventArgs e)

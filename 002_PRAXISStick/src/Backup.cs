@@ -476,13 +476,22 @@ namespace PRAXIS_Stick
             }
         }
 
+        private void tbKennung_TextChanged(object sender, EventArgs e)
+        {
+            String output = Filtern(tbKennung.Text);
+            // Assigning Text raises TextChanged again. This check makes the second pass stop
+            // because the text is already filtered.
+            if (!tbKennung.Text.Equals(output))
+            {
+                tbKennung.Text = output;
+            }
+        }
+
         /// <summary>
         /// Keeps only ASCII letters and digits, e.g. "ab-1 ü" becomes "ab1".
         /// </summary>
-        private void tbKennung_TextChanged(object sender, EventArgs e)
+        internal static String Filtern(String input)
         {
-
-            String input = tbKennung.Text;
             String output = "";
 
             for (int i = 0; i < input.Length; i++)
@@ -492,12 +501,7 @@ namespace PRAXIS_Stick
                     output += input[i].ToString();
                 }
             }
-            // Assigning Text raises TextChanged again. This check makes the second pass stop
-            // because the text is already filtered.
-            if (!tbKennung.Text.Equals(output))
-            {
-                tbKennung.Text = output;
-            }
+            return output;
         }
 
         /// <summary>

@@ -14,7 +14,8 @@ namespace PRAXIS_Stick
     /// </summary>
     public class Testament : Form
     {
-        const string xmlFile = "Testament.xml";
+        string xmlFile = "Testament.xml";
+        string hilfe = "Testament";
         XmlDocument xmldata;
         XmlNode root;
         private System.ComponentModel.IContainer components;
@@ -44,6 +45,22 @@ namespace PRAXIS_Stick
             Tools.Resize(this);
 
             cid = passwort;
+        }
+
+        /// <summary>
+        /// Die gleiche Maske fuer ein anderes Dokument: element benennt die Datei und den Text.
+        /// </summary>
+        protected Testament(string passwort, string element, string titel)
+            : this(passwort)
+        {
+            xmlFile = element + ".xml";
+            tbTestament.AccessibleName = element;
+            hilfe = titel;
+            Text = "PRAXISstick: " + titel;
+            label5.Text = "Bemerkung:";
+            Controls.Remove(label1);
+            Controls.Remove(label2);
+            Controls.Remove(bTestament);
         }
 
         private void Testament_KeyUp(object sender, KeyEventArgs e)
@@ -223,7 +240,7 @@ namespace PRAXIS_Stick
         private void bHilfe_Click(object sender, EventArgs e)
         {
             HelpNavigator style = HelpNavigator.KeywordIndex;
-            Help.ShowHelp(this, CheckData.GetPath() + "PRAXIS-Stick.chm", style, "Testament");            
+            Help.ShowHelp(this, CheckData.GetPath() + "PRAXIS-Stick.chm", style, hilfe);            
         }
 
         private void bOK_Click(object sender, EventArgs e)

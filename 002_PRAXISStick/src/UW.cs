@@ -18,7 +18,8 @@ namespace PRAXIS_Stick
         private Int32       anzahl;
         private Int32       index;
         private XmlDocument ueberweisungen;
-        private XmlNode     erster, ueberweisung;
+        private XmlNode     erster;
+        protected XmlNode   ueberweisung;
 
         private IContainer components;
         private Button     bHilfe;
@@ -93,7 +94,7 @@ namespace PRAXIS_Stick
                 MessageBox.Show(exx.Message);
             }
         }
-        private void ReadUW()
+        protected virtual void ReadUW()
         {
             try { lbDatum.Text = ueberweisung.SelectSingleNode("Datum").InnerText; }
             catch { lbDatum.Text = ""; }
