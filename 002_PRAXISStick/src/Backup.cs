@@ -226,11 +226,11 @@ namespace PRAXIS_Stick
             } while (CheckData.ExistCID());
 
             // Lesen von Laufwerk
-            String laufwerk = CheckData.GetPath().Substring(0, 1);
+            String laufwerk = CheckData.GetPath();
             try
             {
-                // The drive letter is the first character of CheckData.GetPath(). If DriveInfo
-                // rejects it, the catch ends the restore without a message.
+                // If DriveInfo rejects the stick's root, the catch ends the restore without a
+                // message.
                 DriveInfo info = new DriveInfo(laufwerk);
                 if (!info.IsReady)
                 {
@@ -242,9 +242,6 @@ namespace PRAXIS_Stick
             {
                 return;
             }
-            // Turns the letter into the drive root, e.g. "E" becomes "E:\\".
-            laufwerk += ":\\";
-
             bool leer = false;
             do
             {

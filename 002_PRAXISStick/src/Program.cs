@@ -28,8 +28,12 @@ namespace PRAXIS_Stick
                 Application.EnableVisualStyles();
                 Application.SetCompatibleTextRenderingDefault(false);
 
-                // The stick is taken to be the drive root of the current directory.
-                CheckData.SetPath(Directory.GetDirectoryRoot(Directory.GetCurrentDirectory()));
+                // The stick is the drive that holds the current directory: the longest drive name
+                // the current directory starts with.
+                string laufwerk = "";
+                foreach (DriveInfo drive in DriveInfo.GetDrives())
+                    if (Directory.GetCurrentDirectory().StartsWith(drive.Name) && drive.Name.Length > laufwerk.Length) laufwerk = drive.Name;
+                CheckData.SetPath(laufwerk);
 
                 if (!CheckData.ExistCID())
                 {

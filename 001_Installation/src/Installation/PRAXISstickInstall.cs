@@ -93,7 +93,7 @@ namespace Installation
                             Info = Info.Substring(2);
                             anzahl = (UInt16)rnd.Next(1024, 65535);
                             PRAXIS_Stick.CheckData.DateiKodierenEx(Info, "BEFUNDE\\", anzahl, out gesamtcrc);
-                            File.Delete("BEFUNDE\\" + Info);
+                            File.Delete(PRAXIS_Stick.CheckData.GetUserPath() + "BEFUNDE\\" + Info);
                             try
                             { // Eintragung in Befund.xml
                                 String temp = "Befunde.xml";
@@ -155,7 +155,7 @@ namespace Installation
                             Info = Info.Substring(2);
                             anzahl = (UInt16)rnd.Next(1024, 65535);
                             PRAXIS_Stick.CheckData.DateiKodierenEx(Info, "BILDER\\", anzahl, out gesamtcrc);
-                            File.Delete("BILDER\\" + Info);
+                            File.Delete(PRAXIS_Stick.CheckData.GetUserPath() + "BILDER\\" + Info);
                             try
                             {
                                 String temp = "RoeBilder.xml";
@@ -185,7 +185,7 @@ namespace Installation
                             Info = Info.Substring(2);
                             anzahl = (UInt16)rnd.Next(1024, 65535);
                             PRAXIS_Stick.CheckData.DateiKodierenEx(Info, "UNTERSUCHUNGEN\\", anzahl, out gesamtcrc);
-                            File.Delete("UNTERSUCHUNGEN\\" + Info);
+                            File.Delete(PRAXIS_Stick.CheckData.GetUserPath() + "UNTERSUCHUNGEN\\" + Info);
                             try
                             {
                                 String temp = "Untersuchungen.xml";
