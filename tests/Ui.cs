@@ -40,9 +40,13 @@ public static class Ui
                     else if (f.Modal && Dialog != null)
                     {
                         gesehen.Add(f);
-                        try { Dialog(f); }
-                        catch (Exception ex) { fehler = ex; }
-                        if (f.Visible) f.Close();
+                        // posted, so that a dialog the handler opens is seen by the next tick
+                        f.BeginInvoke((Action)(() =>
+                        {
+                            try { Dialog(f); }
+                            catch (Exception ex) { fehler = fehler ?? ex; }
+                            if (f.Visible) f.Close();
+                        }));
                     }
                 }
             };
@@ -73,6 +77,16 @@ public static class Ui
     }
 
     public static T Feld<T>(object o, string name) { return (T)Feld(o, name); }
+
+    public static void Setze(object o, string name, object wert)
+    {
+        for (Type t = o.GetType(); t != null; t = t.BaseType)
+        {
+            FieldInfo f = t.GetField(name, Alle);
+            if (f != null) { f.SetValue(o, wert); return; }
+        }
+        throw new MissingFieldException(o.GetType().Name, name);
+    }
 
     public static object Rufe(object o, string name, params object[] args)
     {
