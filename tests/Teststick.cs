@@ -26,10 +26,10 @@ public class Teststick : IDisposable
         Directory.CreateDirectory(Paket + "QR");
         if (!installieren) return;
         Installieren();
-        CheckData.SetPath(Stick);
+        CheckData.SetPath(Path.Combine(Ordner, "stick"));
         CheckData.ExistCID();
         foreach (string d in new[] { "", "BEFUNDE", "BILDER", "UNTERSUCHUNGEN" }) Directory.CreateDirectory(Anwender + d);
-        CheckData.SetUserPath(Anwender);
+        CheckData.SetUserPath(Path.Combine(Ordner, "anwender"));
         CheckData.DateiDekodieren("Einstellungen.xml", "");
         typeof(PRAXISstick).Assembly.GetType("PRAXIS_Stick.Program").GetProperty("Land").SetValue(null, land);
     }

@@ -102,7 +102,7 @@ namespace PRAXIS_Stick
                 }
                 try
                 {
-                    tbTestament.Text = root.SelectSingleNode("Testament").InnerText;
+                    tbTestament.Text = root.SelectSingleNode(tbTestament.AccessibleName).InnerText;
                 }
                 catch
                 {
