@@ -162,7 +162,8 @@ namespace PRAXIS_Stick
 			}
 				
 			
-			this.pbBild.Load(CheckData.GetUserPath()+"BILDER\\"+sBild);
+			// Read through the file API, which maps the path's backslashes under Mono as well.
+			this.pbBild.Image = Image.FromStream(new MemoryStream(File.ReadAllBytes(CheckData.GetUserPath()+"BILDER\\"+sBild)));
 			// A bar is needed only when the image is larger than the box even after subtracting
 			// the other bar's thickness. A 500-pixel image with a 17-pixel bar gives 483, which
 			// exceeds 472 and shows the vertical bar.
