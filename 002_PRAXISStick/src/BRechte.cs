@@ -26,7 +26,7 @@ namespace PRAXIS_Stick
 		private bool[] original = new bool[70];
 		private const int BERECHTIGUNGEN = 70;
 		private const int BERECHTIGUNG_2_FELDER = 60;
-		private CheckBox[] cbListe = new CheckBox[4];
+		private CheckBox[] cbListe = new CheckBox[(int)Pos2.ENDE2];
 		private System.ComponentModel.IContainer components;
 		private Button bOK;
 		private Label label1;
@@ -136,7 +136,7 @@ namespace PRAXIS_Stick
 		/// <summary>
 		/// Pos2 lists the groups that have only read and write. Group k uses
 		/// rechte[BERECHTIGUNG_2_FELDER + 2*k] for read and the next slot for write, so ENDE2 = 5
-		/// gives 60 + 5*2 = 70 = BERECHTIGUNGEN. The first four values also index cbListe.
+		/// gives 60 + 5*2 = 70 = BERECHTIGUNGEN. The values also index cbListe.
 		/// </summary>
 		private enum Pos2 {
 			Notfalldaten,
@@ -207,7 +207,7 @@ namespace PRAXIS_Stick
 					rechte[i] = false;
 				}
 				// Cleared so that a cbListe slot is only filled once its group has been read.
-				for (int k = 0; k < 4; k++)
+				for (int k = 0; k < (int)Pos2.ENDE2; k++)
 				{
 					cbListe[k] = null;
 				}
@@ -737,7 +737,7 @@ namespace PRAXIS_Stick
 				rechte[BERECHTIGUNG_2_FELDER] = cbRNotfall.Checked;
 				cbWNotfall.Checked = titel.IndexOf('W') >= 0;
 				rechte[BERECHTIGUNG_2_FELDER+1] = cbWNotfall.Checked;
-				// Only the write boxes of the first four two-field groups go into cbListe, in Pos2
+				// The write boxes of the two-field groups go into cbListe, in Pos2
 				// order. The read/write rule in cbBenutzer_CheckedChanged reaches them through it.
 				cbListe[(int)Pos2.Notfalldaten] = cbWNotfall;
 			}
@@ -834,6 +834,7 @@ namespace PRAXIS_Stick
 				rechte[BERECHTIGUNG_2_FELDER+8] = cbRBenutzer.Checked;
 				cbWBenutzer.Checked = titel.IndexOf('W') >= 0;
 				rechte[BERECHTIGUNG_2_FELDER+9] = cbWBenutzer.Checked;
+				cbListe[(int)Pos2.Benutzer] = cbWBenutzer;
 			}
 			catch
 			{

@@ -158,6 +158,7 @@ namespace PRAXIS_Stick
 				lDatum.Text = "";
 			}
 
+			lArzt.Text = lFach.Text = "";
 			try // zug. Arztdaten suchen
 			{
 				string code = befund.SelectSingleNode("ArztCode").InnerText;

@@ -202,6 +202,8 @@ namespace PRAXIS_Stick
                     dgvTabelle.Columns[9].DefaultCellStyle.BackColor = dgvTabelle.Columns[8].DefaultCellStyle.BackColor = dgvTabelle.Columns[COL_GBIS].DefaultCellStyle.BackColor = Color.LightYellow;
                     dgvTabelle.Columns[11].Visible = dgvTabelle.Columns[12].Visible = false;
                     // Newest date first. Copying and the add searches depend on this order.
+                    // Ends the edit begun on the unsorted first row, so that its value stays with it.
+                    dgvTabelle.EndEdit();
                     sicht.Sort = "Datum DESC";
                 }
                 catch (Exception x)
@@ -387,6 +389,7 @@ namespace PRAXIS_Stick
                 neu["Datum"] = DateTime.Now.Date;
                 neu["Id"] = "";
                 neu["Aenderung"] = 'N';
+                dgvTabelle.CurrentCell = null;
                 tabelle.Rows.Add(neu);
                 // The search runs again after adding because the sorted view decides the new row's
                 // position.
@@ -458,6 +461,7 @@ namespace PRAXIS_Stick
                     neu["NormalgewichtBis"] = ((float)dgvTabelle.Rows[anzahl].Cells[COL_GBIS].Value);
                 neu["Id"] = "";
                 neu["Aenderung"] = 'N';
+                dgvTabelle.CurrentCell = null;
                 tabelle.Rows.Add(neu);
                 // The copy is located by today's date because sorting decides where the new row
                 // appears. Its cells are coloured there.
@@ -531,7 +535,10 @@ namespace PRAXIS_Stick
                 // now empty and only Add stays enabled.
                 int nr = dgvTabelle.Rows.Count - 1;
                 int ri = dgvTabelle.CurrentRow.Index;
-                dgvTabelle.Rows.RemoveAt(ri);
+                // Deleted in the view, which also removes the grid row. The current cell is let go
+                // first, so that its edit is not carried into the row that moves up.
+                dgvTabelle.CurrentCell = null;
+                sicht.Delete(ri);
                 if (nr <= 0)
                 {
                     bKopieren.Enabled = bLoeschen.Enabled = gbAuswahl.Visible = false;
@@ -563,13 +570,13 @@ namespace PRAXIS_Stick
                 if (dgvTabelle.IsCurrentCellDirty)
                     dgvTabelle.CommitEdit(DataGridViewDataErrorContexts.Formatting | DataGridViewDataErrorContexts.Parsing | DataGridViewDataErrorContexts.Commit | DataGridViewDataErrorContexts.LeaveControl | DataGridViewDataErrorContexts.CurrentCellChange);
                 
-                // Walks backwards so RemoveAt does not shift rows that are still to be checked.
+                // Walks backwards so Delete does not shift rows that are still to be checked.
                 // Rows without a date are dropped before writing.
                 for (int i = dgvTabelle.Rows.Count; i-- > 0; )
                 {
                     if (string.IsNullOrEmpty(dgvTabelle.Rows[i].Cells[0].Value.ToString()))
                     {
-                        dgvTabelle.Rows.RemoveAt(i);
+                        sicht.Delete(i);
                         if (i < dgvTabelle.Rows.Count)
                             i++;
                     }
@@ -626,6 +633,8 @@ namespace PRAXIS_Stick
                         // would see the new '0' and at once turn it back into 'C' and re-enable
                         // Save and Cancel.
                         init = true;
+                        if (code1 > 0)
+                            dgvTabelle.Rows[ri].Cells["Id"].Value = Id;
                         dgvTabelle.Rows[ri].Cells["Aenderung"].Value = '0';
                         init = false;
                     }
@@ -1289,6 +1298,7 @@ namespace PRAXIS_Stick
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "PRAXISstick: Messwerte";
             this.Load += new System.EventHandler(this.Messwerte_Load);
+            this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.Messwerte_KeyUp);
             ((System.ComponentModel.ISupportInitialize)(this.dgvTabelle)).EndInit();
             this.gbAuswahl.ResumeLayout(false);
             this.gbAuswahl.PerformLayout();

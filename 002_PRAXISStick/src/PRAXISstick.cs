@@ -1350,14 +1350,18 @@ public class PRAXISstick : Form
 				node = root.SelectSingleNode("BackupVerzeichnis");
 			}
 			verzeichnis = node.InnerText;
-			// An empty name is replaced by a generated id. That id is saved and re-encoded at once
-			// and is also marked as changed, so it is encoded again on close.
+			// An empty name is replaced by a generated id. That id is saved and re-encoded at once,
+			// keeping the decoded copy as GetUser does, and is also marked as changed, so it is
+			// encoded again on close.
 			if(verzeichnis == "")
 			{
 				verzeichnis = Crypt.IdString();
 				node.InnerText = verzeichnis;
 				doc.Save(CheckData.GetUserPath() + path);
+				bool init = CheckData.Init_Stick;
+				CheckData.Init_Stick = true;
 				CheckData.DateiKodieren(path, "");
+				CheckData.Init_Stick = init;
 				try{htAendern.Add(path, null);}
 				catch { }
 			}

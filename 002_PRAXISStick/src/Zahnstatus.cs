@@ -292,6 +292,7 @@ public class Zahnstatus : Form
 		rbFach.TabStop = true;
 		rbFach.Text = "Fach";
 		rbFach.UseVisualStyleBackColor = true;
+		rbFach.CheckedChanged += rbFach_CheckedChanged;
 		bStatus.AutoSize = true;
 		bStatus.Location = new System.Drawing.Point(292, 282);
 		bStatus.Name = "bStatus";
@@ -335,6 +336,7 @@ public class Zahnstatus : Form
 		rbArzt.TabStop = true;
 		rbArzt.Text = "Zahnarzt";
 		rbArzt.UseVisualStyleBackColor = true;
+		rbArzt.CheckedChanged += rbArzt_CheckedChanged;
 		gbAuswahl.Controls.Add(rbFach);
 		gbAuswahl.Controls.Add(rbArzt);
 		gbAuswahl.Controls.Add(rbDatum);
@@ -353,6 +355,7 @@ public class Zahnstatus : Form
 		rbDatum.TabStop = true;
 		rbDatum.Text = "Datum";
 		rbDatum.UseVisualStyleBackColor = true;
+		rbDatum.CheckedChanged += rbDatum_CheckedChanged;
 		rbAlle.AutoSize = true;
 		rbAlle.Checked = true;
 		rbAlle.Location = new System.Drawing.Point(12, 19);
@@ -362,6 +365,7 @@ public class Zahnstatus : Form
 		rbAlle.TabStop = true;
 		rbAlle.Text = "Alle";
 		rbAlle.UseVisualStyleBackColor = true;
+		rbAlle.CheckedChanged += rbAlle_CheckedChanged;
 		bHilfe.ForeColor = System.Drawing.Color.DeepPink;
 		bHilfe.Location = new System.Drawing.Point(458, 282);
 		bHilfe.Name = "bHilfe";
