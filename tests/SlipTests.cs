@@ -138,4 +138,26 @@ public class SlipTests
             }
         });
     }
+
+    [Fact]
+    public void UntersuchungOeffnetIhreDatei()
+    {
+        Ui.Run(() =>
+        {
+            using (var s = new Teststick())
+            {
+                var w = s.Hauptfenster();
+                int offen = 0;
+                Ui.Dialog = f =>
+                {
+                    Ui.Rufe(f, "bDatei_Click");
+                    offen = Ui.Feld<System.Collections.ArrayList>(f, "prozesse").Count;
+                    Assert.True(File.Exists(s.Anwender + "UNTERSUCHUNGEN/Labor.png"));
+                };
+                Ui.Rufe(w, "bUntersuchung_Click");
+                Assert.Single(Ui.Meldungen);
+                Assert.Equal(1, offen);
+            }
+        });
+    }
 }

@@ -70,6 +70,7 @@ namespace PRAXIS_Stick
             // 
             // label1
             // 
+            this.label1.AutoSize = true;
             this.label1.Location = new Point(0, 0);
             this.label1.Name = "label1";
             this.label1.Size = new Size(92, 13);
@@ -84,6 +85,7 @@ namespace PRAXIS_Stick
             // 
             // label2
             // 
+            this.label2.AutoSize = true;
             this.label2.Location = new Point(0, 60);
             this.label2.Name = "label2";
             this.label2.Size = new Size(92, 13);
@@ -98,6 +100,7 @@ namespace PRAXIS_Stick
             // 
             // label3
             // 
+            this.label3.AutoSize = true;
             this.label3.Location = new Point(0, 108);
             this.label3.Name = "label3";
             this.label3.Size = new Size(92, 13);

@@ -309,6 +309,12 @@ namespace PRAXIS_Stick
 				Process proz = new Process();
 
 				proz.StartInfo.FileName = CheckData.GetUserPath()+"UNTERSUCHUNGEN\\"+datei;
+				// Mono hands no document to the desktop, so there xdg-open opens it.
+				if (Environment.OSVersion.Platform == PlatformID.Unix)
+				{
+					proz.StartInfo.Arguments = "\"" + proz.StartInfo.FileName.Replace('\\', '/') + "\"";
+					proz.StartInfo.FileName = "xdg-open";
+				}
 				// The process is tracked only when Start reports a new process. A file shown by an
 				// already running viewer is not added to the list and is not deleted on close.
 				if (proz.Start())
