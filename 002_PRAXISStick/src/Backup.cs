@@ -473,22 +473,14 @@ namespace PRAXIS_Stick
             }
         }
 
-        private void tbKennung_TextChanged(object sender, EventArgs e)
-        {
-            String output = Filtern(tbKennung.Text);
-            // Assigning Text raises TextChanged again. This check makes the second pass stop
-            // because the text is already filtered.
-            if (!tbKennung.Text.Equals(output))
-            {
-                tbKennung.Text = output;
-            }
-        }
-
         /// <summary>
-        /// Keeps only ASCII letters and digits, e.g. "ab-1 ü" becomes "ab1".
+        /// Keeps only ASCII letters and digits, e.g. "ab-1 ü" becomes "ab1". Static, so the Kennung
+        /// dialog filters its code field with the same handler.
         /// </summary>
-        internal static String Filtern(String input)
+        internal static void tbKennung_TextChanged(object sender, EventArgs e)
         {
+            TextBox tbKennung = (TextBox)sender;
+            String input = tbKennung.Text;
             String output = "";
 
             for (int i = 0; i < input.Length; i++)
@@ -498,7 +490,12 @@ namespace PRAXIS_Stick
                     output += input[i].ToString();
                 }
             }
-            return output;
+            // Assigning Text raises TextChanged again. This check makes the second pass stop
+            // because the text is already filtered.
+            if (!tbKennung.Text.Equals(output))
+            {
+                tbKennung.Text = output;
+            }
         }
 
         /// <summary>
@@ -762,7 +759,7 @@ namespace PRAXIS_Stick
             this.tbKennung.Size = new Size(162, 20);
             this.tbKennung.TabIndex = 6;
             this.tbKennung.TextAlign = HorizontalAlignment.Center;
-            this.tbKennung.TextChanged += new EventHandler(this.tbKennung_TextChanged);
+            this.tbKennung.TextChanged += new EventHandler(tbKennung_TextChanged);
             this.tbKennung.Validated += new EventHandler(this.tbKennung_Validated);
             this.tbKennung.Enter += new EventHandler(this.tbKennung_Enter);
             // 

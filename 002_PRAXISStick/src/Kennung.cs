@@ -34,15 +34,6 @@ namespace PRAXIS_Stick
             }
         }
 
-        private void tbKennung_TextChanged(object sender, EventArgs e)
-        {
-            String output = Backup.Filtern(tbKennung.Text);
-            if (!tbKennung.Text.Equals(output))
-            {
-                tbKennung.Text = output;
-            }
-        }
-
         private void bOK_Click(object sender, EventArgs e)
         {
             if (tbKennung.Text.Length < 4)
@@ -105,7 +96,7 @@ namespace PRAXIS_Stick
             this.tbKennung.Name = "tbKennung";
             this.tbKennung.Size = new Size(160, 20);
             this.tbKennung.TabIndex = 0;
-            this.tbKennung.TextChanged += new EventHandler(this.tbKennung_TextChanged);
+            this.tbKennung.TextChanged += new EventHandler(Backup.tbKennung_TextChanged);
             // 
             // bOK
             // 
