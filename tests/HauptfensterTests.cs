@@ -20,11 +20,14 @@ public class HauptfensterTests
                 Teststick.Entsperren(w, "falsch");
                 Assert.False(Ui.Feld<GroupBox>(w, "gbArztDaten").Enabled);
                 Assert.Equal("", Ui.Feld<Label>(w, "lbKasse").Text);
+                Ui.Meldungen.Clear();
                 Teststick.Entsperren(w, "123");
                 Assert.True(Ui.Feld<GroupBox>(w, "gbArztDaten").Enabled);
                 Assert.True(Ui.Feld<Button>(w, "bBackup").Enabled);
                 Assert.Equal("Gebietskrankenkasse", Ui.Feld<Label>(w, "lbKasse").Text);
                 Assert.Equal(0, PRAXISstick.versuche);
+                Assert.Equal(68, Ui.Feld<PictureBox>(w, "pbBild").Image.Height);
+                Assert.Empty(Ui.Meldungen);
             }
         });
     }

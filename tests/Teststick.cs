@@ -40,7 +40,7 @@ public class Teststick : IDisposable
         foreach (string f in Directory.GetFiles(von))
         {
             string name = Path.GetFileName(f);
-            if (alles || name.EndsWith(".xml") || name == "Index.txt" || name == "PRAXISstick.exe")
+            if (alles || name.EndsWith(".xml") || name == "Index.txt" || name == "PRAXISstick.exe" || name == "patient.png")
                 File.Copy(f, Path.Combine(nach, name));
         }
     }

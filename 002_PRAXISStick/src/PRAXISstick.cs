@@ -1904,7 +1904,7 @@ public class PRAXISstick : Form
 				if(File.Exists(CheckData.GetPath() + "patient.png"))
 				{
 					// The picture is read from the stick path directly and is not decoded.
-					pbBild.Load(CheckData.GetPath() + "patient.png");	// png-file
+					pbBild.Image = Image.FromStream(new MemoryStream(File.ReadAllBytes(CheckData.GetPath() + "patient.png")));	// png-file
 				}
 			}
 			catch (Exception ex)
