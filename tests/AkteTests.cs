@@ -66,6 +66,7 @@ public class AkteTests
             {
                 var w = s.Hauptfenster();
                 string[] gesehen = null;
+                bool sichtbar = false;
                 Ui.Dialog = f =>
                 {
                     if (f is UWen) Ui.Rufe(f, "bUW_Click");
@@ -73,10 +74,13 @@ public class AkteTests
                     {
                         Ui.Rufe(f, "bLetztes_Click");
                         gesehen = new[] { Ui.Feld<Label>(f, "lbQuartal").Text, Ui.Feld<Label>(f, "lbAbrechnenderArzt").Text, Ui.Feld<Label>(f, "lbUWan").Text };
+                        var p = Ui.Feld<Panel>(f, "pQuartal");
+                        sichtbar = p.Top >= f.Controls["tbAuftrag"].Bottom && p.Right <= f.Controls["bHilfe"].Left && p.Bottom <= f.ClientSize.Height;
                     }
                 };
                 Ui.Rufe(w, "bUeberweisung_Click");
                 Assert.Equal(new[] { "Quartal: 3/16", "Abrechnender Arzt: Berger Anna", "Radiologie" }, gesehen);
+                Assert.True(sichtbar);
             }
         });
     }

@@ -22,7 +22,13 @@ namespace PRAXIS_Stick
             Panel huelle = new Panel();
             huelle.Controls.Add(pQuartal);
             Tools.ResizeChild(huelle.Controls, true);
+            // unter den Auftrag und vor Hilfe, die die Basis schon mit ihrer Schrift skaliert hat;
+            // ihr Fenster waechst unter Mono nicht ganz mit
+            Control auftrag = Controls["tbAuftrag"], hilfe = Controls["bHilfe"];
+            pQuartal.Location = new Point(hilfe.Left - pQuartal.Width, auftrag.Bottom + 2);
             this.Controls.Add(pQuartal);
+            if (pQuartal.Bottom > ClientSize.Height)
+                ClientSize = new Size(ClientSize.Width, pQuartal.Bottom);
         }
 
         protected override void ReadUW()
