@@ -58,6 +58,37 @@ public class AkteTests
     }
 
     [Fact]
+    public void RezepteOhneMedikamentZeigenKeineZeile()
+    {
+        Ui.Run(() =>
+        {
+            using (var s = new Teststick())
+            {
+                var w = s.Hauptfenster();
+                CheckData.DateiDekodieren("Rp.xml", "");
+                string rp = s.Anwender + "Rp.xml";
+                System.IO.File.WriteAllText(rp, System.Text.RegularExpressions.Regex.Replace(System.IO.File.ReadAllText(rp), "<Medikament(\\d)>[^<]*<", "<Medikament$1><"));
+                int zeilen = -1;
+                bool rezeptOffen = false;
+                Ui.Dialog = f =>
+                {
+                    if (f is Rpe)
+                    {
+                        zeilen = Ui.Feld<DataGridView>(f, "dgvRezepte").Rows.Count;
+                        Ui.Feld<RadioButton>(f, "rbApotheke").Checked = true;
+                        Ui.Rufe(f, "bRp_Click");
+                        Ui.Rufe(f, "dgvRezepte_CellDoubleClick", f, new DataGridViewCellEventArgs(0, -1));
+                    }
+                    else rezeptOffen = true;
+                };
+                Ui.Rufe(w, "bRezept_Click");
+                Assert.Equal(0, zeilen);
+                Assert.False(rezeptOffen);
+            }
+        });
+    }
+
+    [Fact]
     public void DeutscheUeberweisungZeigtQuartalUndAbrechnendenArzt()
     {
         Ui.Run(() =>

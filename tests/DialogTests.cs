@@ -13,7 +13,8 @@ public class DialogTests
             using (var s = new Teststick())
             {
                 var w = s.Hauptfenster();
-                bool kennungOffen = false, backupOffen = false;
+                bool kennungOffen = false, backupOffen = false, umbenennen = true;
+                string kennung = null;
                 Ui.Dialog = f =>
                 {
                     if (f is Kennung)
@@ -27,11 +28,24 @@ public class DialogTests
                         tb.Text = "Code 42";
                         Ui.Rufe(f, "bOK_Click");
                     }
-                    else backupOffen = f is Backup;
+                    else
+                    {
+                        backupOffen = f is Backup;
+                        // the new, still empty backup folder shows its code, and leaving it unchanged is no duplicate
+                        kennung = Ui.Feld<TextBox>(f, "tbKennung").Text;
+                        Ui.Feld<TextBox>(f, "tbPasswort").Text = "123";
+                        Ui.Rufe(f, "tbPasswort_Validated");
+                        Ui.Rufe(f, "tbKennung_Enter");
+                        Ui.Rufe(f, "tbKennung_Validated");
+                        umbenennen = Ui.Feld<TextBox>(f, "tbKennung").Enabled;
+                    }
                 };
                 Ui.Rufe(w, "bBackup_Click");
                 Assert.True(kennungOffen);
                 Assert.True(backupOffen);
+                Assert.Equal("Code42", kennung);
+                Assert.False(umbenennen);
+                Assert.Equal("Keine Sicherungskopien vorhanden", Ui.Meldungen[Ui.Meldungen.Count - 1]);
                 Assert.Equal("Code42", PRAXISstick.sKennung);
                 Assert.Contains("<Code>Code42</Code>", File.ReadAllText(s.Ordner + "/anwender-Backup/Kennung.xml"));
             }

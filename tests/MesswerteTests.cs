@@ -38,6 +38,11 @@ public class MesswerteTests
                 Ui.Dialog = f =>
                 {
                     var dgv = Ui.Feld<DataGridView>(f, "dgvTabelle");
+                    // another user's record keeps its row when the warning is answered No
+                    Ui.Antworten.Enqueue(DialogResult.Yes);
+                    Ui.Antworten.Enqueue(DialogResult.No);
+                    Ui.Rufe(f, "bLoeschen_Click");
+                    Assert.Equal(new[] { "01.02.2022|72|71", "10.01.2019|78|74" }, Zeilen(dgv));
                     Ui.Rufe(f, "bKopieren_Click");
                     Assert.Equal(new[] { heute + "|72|71", "01.02.2022|72|71", "10.01.2019|78|74" }, Zeilen(dgv));
                     Ui.Rufe(f, "bSpeichern_Click");

@@ -16,6 +16,8 @@ public static class Ui
 {
     public static readonly List<string> Meldungen = new List<string>();
     public static DialogResult Antwort = DialogResult.OK;
+    /// <summary>Answers for the next message boxes, in turn, before Antwort.</summary>
+    public static readonly Queue<DialogResult> Antworten = new Queue<DialogResult>();
     public static Action<Form> Dialog;
 
     public static void Run(Action test)
@@ -28,16 +30,19 @@ public static class Ui
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                var offen = Application.OpenForms.Cast<Form>().ToList();
+                // a dialog whose Load still shows a message waits for it
+                bool meldung = offen.Any(f => f.Visible && f.GetType().Name == "MessageBoxForm");
+                foreach (Form f in offen)
                 {
                     if (!f.Visible || gesehen.Contains(f)) continue;
                     if (f.GetType().Name == "MessageBoxForm")
                     {
                         gesehen.Add(f);
                         Meldungen.Add((string)Feld(f, "msgbox_text"));
-                        f.DialogResult = Antwort;
+                        f.DialogResult = Antworten.Count > 0 ? Antworten.Dequeue() : Antwort;
                     }
-                    else if (f.Modal && Dialog != null)
+                    else if (f.Modal && Dialog != null && !meldung)
                     {
                         gesehen.Add(f);
                         // posted, so that a dialog the handler opens is seen by the next tick
@@ -61,6 +66,7 @@ public static class Ui
         thread.Join();
         Dialog = null;
         Antwort = DialogResult.OK;
+        Antworten.Clear();
         if (fehler != null) throw new Exception(fehler.Message, fehler);
     }
 

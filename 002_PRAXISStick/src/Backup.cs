@@ -56,16 +56,14 @@ namespace PRAXIS_Stick
         private void Backup_Load(object sender, EventArgs e)
         {
             DirectoryInfo backdir = new DirectoryInfo(verzeichnis);
-            if (!backdir.Exists)
-                return;
-            // Each subfolder is one backup whose name is its creation time as ddMMyyHHmmss.
-            backup_verzeichnisse = backdir.GetDirectories();
+            // Each subfolder is one backup whose name is its creation time as ddMMyyHHmmss. A
+            // missing folder holds none; the identifier is looked up below either way.
+            backup_verzeichnisse = backdir.Exists ? backdir.GetDirectories() : new DirectoryInfo[0];
 
             lbBackups.Items.Clear();
             if (backup_verzeichnisse.Length == 0)
             {
                 MessageBox.Show("Keine Sicherungskopien vorhanden", "Backup", MessageBoxButtons.OK);
-                return;
             }
             for (int i = 0; i < backup_verzeichnisse.Length; i++)
             {
@@ -161,6 +159,7 @@ namespace PRAXIS_Stick
             catch (Exception err)
             {
                 MessageBox.Show(err.Message);
+                return;
             }
             lbBackups.Items.Remove(lbBackups.SelectedItem);
             lbBackups.Refresh();
@@ -187,8 +186,10 @@ namespace PRAXIS_Stick
             if (!Kopieren(CheckData.GetPath(), verzeichnis + "\\" + ordnername + "\\"))
             {
                 MessageBox.Show("Sicherungskopie konnte nicht erstellt werden", "WARNUNG", MessageBoxButtons.OK, MessageBoxIcon.Stop);
-                // Removes whatever was copied before the failure.
+                // Removes whatever was copied before the failure, and the folder itself.
                 Tools.EmptyDir(verzeichnis + "\\" + ordnername + "\\");
+                try { Directory.Delete(verzeichnis + "\\" + ordnername); }
+                catch { }
                 return;
             }
             if (ordnername.Length > 11)
@@ -520,7 +521,7 @@ namespace PRAXIS_Stick
                     {
                         MessageBox.Show("Keine Kennungen vorhanden", "WARNUNG", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
-                    // First pass rejects any code that already exists in the file before anything
+                    // First pass rejects a code that another entry already holds before anything
                     // is changed.
                     for (int i = 0; i < max; i++)
                     {
@@ -530,7 +531,8 @@ namespace PRAXIS_Stick
                             String code = node.SelectSingleNode("Code").InnerText;
                             if (code.Length < 4)
                                 continue;
-                            if (code.Equals(tbKennung.Text))
+                            // The own code, left unchanged, is no duplicate.
+                            if (code.Equals(tbKennung.Text) && !code.Equals(original))
                             {
                                 MessageBox.Show("Kennung '" + tbKennung.Text + "' bereits vorhanden\nBitte andere Kennung wählen", "Warnung", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                 tbKennung.Text = tmporig;

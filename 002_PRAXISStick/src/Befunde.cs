@@ -188,6 +188,7 @@ namespace PRAXIS_Stick
 		}
 		private void dgvBefunde_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
 		{
+			if (e.RowIndex < 0) return;
 			bBefund_Click(sender, e);
 		}
 

@@ -175,6 +175,7 @@ namespace PRAXIS_Stick {
 		/// A double click opens the access rights, not the details.
 		/// </summary>
 		private void dgvBenutzer_CellDoubleClick(object sender, System.Windows.Forms.DataGridViewCellEventArgs e) {
+			if (e.RowIndex < 0) return;
 			bRechte_Click(sender, e);
 		}
 		#endregion

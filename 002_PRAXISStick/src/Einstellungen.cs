@@ -87,9 +87,10 @@ namespace PRAXIS_Stick
                 try
                 {
                     // Only the text "1" counts as enabled. "0", any other text or a missing
-                    // element all leave the box unchecked.
+                    // element all leave the box unchecked. The field is set before the box, so
+                    // the box's change handler sees no change and writes nothing.
                     node = root.SelectSingleNode("Notfall");
-                    this.nf = cbNotfall.Checked = node.InnerText == "1";
+                    cbNotfall.Checked = this.nf = node.InnerText == "1";
                 }
                 catch {
                     this.nf = cbNotfall.Checked = false;
@@ -98,7 +99,7 @@ namespace PRAXIS_Stick
                 try
                 {
                     node = root.SelectSingleNode("Organspendeausweis");
-                    this.organ = cbOrganspendeausweis.Checked = node.InnerText == "1";
+                    cbOrganspendeausweis.Checked = this.organ = node.InnerText == "1";
                 }
                 catch
                 {
@@ -108,7 +109,7 @@ namespace PRAXIS_Stick
                 try
                 {
                     node = root.SelectSingleNode("Patientenverfuegung");
-                    this.verfuegung = cbPatientenverfuegung.Checked = node.InnerText == "1";
+                    cbPatientenverfuegung.Checked = this.verfuegung = node.InnerText == "1";
                 }
                 catch
                 {
@@ -118,7 +119,7 @@ namespace PRAXIS_Stick
                 try
                 {
                     node = root.SelectSingleNode("Testament");
-                    this.testament = cbTestament.Checked = node.InnerText == "1";
+                    cbTestament.Checked = this.testament = node.InnerText == "1";
                 }                
                 catch
                 {
@@ -130,14 +131,14 @@ namespace PRAXIS_Stick
                 try
                 {
                     node = root.SelectSingleNode("Land");
-                    this.land = lbLaender.Text = node.InnerText;
+                    lbLaender.Text = this.land = node.InnerText;
                 }
                 catch { }
 
                 try
                 {
                     node = root.SelectSingleNode("Sprache");
-                    this.sprache = lbSprachen.Text = node.InnerText;
+                    lbSprachen.Text = this.sprache = node.InnerText;
                 }
                 catch { }
                 
@@ -387,9 +388,8 @@ namespace PRAXIS_Stick
                     // Kein Fehler muss angezeigt werden, Dateistructur wurde manipuliert.
                     return;
                 }
-                // This is outside the inner try. A missing LandCode element throws into the outer
-                // catch and nothing is saved, although Program.Land already holds the new code.
-                root.SelectSingleNode("LandCode").InnerText = Program.Land;
+                // A missing LandCode element is added, so the code in Program.Land is saved.
+                (root.SelectSingleNode("LandCode") ?? root.AppendChild(xd.CreateElement("LandCode"))).InnerText = Program.Land;
 
                 // XML-Datei speichern
                 xd.Save(CheckData.GetUserPath() + Einstellungen.xmlFile);

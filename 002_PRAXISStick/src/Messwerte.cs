@@ -518,10 +518,11 @@ namespace PRAXIS_Stick
                         if (aktuell.SelectSingleNode("Id").InnerText == lid)
                     {
                         // The record's ArztCode is compared with the current user, and a warning
-                        // is shown before another user's entry is removed.
+                        // is shown before another user's entry is removed. No keeps the record and
+                        // its row.
                         if (aktuell.SelectSingleNode("ArztCode").InnerText != anwender)
                             if (MessageBox.Show("Datensatz wurde vom anderen Anwender hinzugefügt\nDatensatz dennoch löschen?", "Warnung", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No)
-                                break;
+                                return;
                         // Deletion writes the file at once, not on Save. Rows with an empty Id
                         // were never stored, so only the grid row is removed.
                         eintrag.RemoveChild(aktuell);
@@ -591,8 +592,8 @@ namespace PRAXIS_Stick
                     {
                         int code1 = 0;
                         Id = Crypt.Crypto(Crypt.IdString(), anwender, out code1);
-                        // The record is written only when code1 is positive. The row is marked '0'
-                        // below either way.
+                        // The record is written only when code1 is positive. Otherwise the save
+                        // stops with a message, and the row stays new.
                         if (code1 > 0)
                         {
                             XmlNode aufzeichnung;
@@ -629,12 +630,16 @@ namespace PRAXIS_Stick
                             catch { }
                             xml.Save(CheckData.GetUserPath() + xmlFile);
                         }
+                        else
+                        {
+                            MessageBox.Show("Messwert konnte nicht gespeichert werden", "Speichern");
+                            return;
+                        }
                         // init is raised while Aenderung is reset. Otherwise CellValueChanged
                         // would see the new '0' and at once turn it back into 'C' and re-enable
                         // Save and Cancel.
                         init = true;
-                        if (code1 > 0)
-                            dgvTabelle.Rows[ri].Cells["Id"].Value = Id;
+                        dgvTabelle.Rows[ri].Cells["Id"].Value = Id;
                         dgvTabelle.Rows[ri].Cells["Aenderung"].Value = '0';
                         init = false;
                     }

@@ -163,15 +163,17 @@ namespace PRAXIS_Stick
 				
 			
 			// Read through the file API, which maps the path's backslashes under Mono as well.
-			this.pbBild.Image = Image.FromStream(new MemoryStream(File.ReadAllBytes(CheckData.GetUserPath()+"BILDER\\"+sBild)));
-			// A bar is needed only when the image is larger than the box even after subtracting
-			// the other bar's thickness. A 500-pixel image with a 17-pixel bar gives 483, which
-			// exceeds 472 and shows the vertical bar.
-			if (pbBild.Image.Height - hScrollBar1.Height > pbBild.Height)
+			// A file that is no image is removed as well before the error is shown.
+			try { this.pbBild.Image = Image.FromStream(new MemoryStream(File.ReadAllBytes(CheckData.GetUserPath()+"BILDER\\"+sBild))); }
+			catch { File.Delete(CheckData.GetUserPath()+"BILDER\\"+sBild); throw; }
+			// A bar is needed when the image is larger than the box less the other bar's
+			// thickness, which the docked bar covers. A 460-pixel image in a 472-pixel box with a
+			// 17-pixel bar exceeds 455 and shows the vertical bar.
+			if (pbBild.Image.Height > pbBild.Height - hScrollBar1.Height)
 			{
 				vScrollBar1.Visible = true;
 			}
-			if (pbBild.Image.Width - vScrollBar1.Width>pbBild.Width)
+			if (pbBild.Image.Width > pbBild.Width - vScrollBar1.Width)
 			{
 				hScrollBar1.Visible = true;
 			}
@@ -228,11 +230,11 @@ namespace PRAXIS_Stick
 			vScrollBar1.Value = vScrollBar1.Minimum;
 			if (pbBild.Image != null)
 			{
-				if (pbBild.Image.Height - hScrollBar1.Height > pbBild.Height)
+				if (pbBild.Image.Height > pbBild.Height - hScrollBar1.Height)
 				{
 					vScrollBar1.Visible = true;
 				}
-				if (pbBild.Image.Width - vScrollBar1.Width>pbBild.Width)
+				if (pbBild.Image.Width > pbBild.Width - vScrollBar1.Width)
 				{
 					hScrollBar1.Visible = true;
 				}
@@ -330,7 +332,8 @@ namespace PRAXIS_Stick
 		private void HandleScroll
 		(Object sender, ScrollEventArgs se)
 		{
-			pbBild.CreateGraphics().DrawImage(pbBild.Image,
+			Graphics g = pbBild.CreateGraphics();
+			g.DrawImage(pbBild.Image,
 				new Rectangle(0,
 				0,
 				pbBild.Right-vScrollBar1.Width,
@@ -340,6 +343,7 @@ namespace PRAXIS_Stick
 				pbBild.Right-vScrollBar1.Width,
 				pbBild.Bottom-hScrollBar1.Height),
 				GraphicsUnit.Pixel);
+			g.Dispose();
 			pbBild.Update();
 		}								  
 		#endregion

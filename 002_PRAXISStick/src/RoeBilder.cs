@@ -325,6 +325,7 @@ namespace PRAXIS_Stick
 
 private void dgvRoeBilder_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
 {
+    if (e.RowIndex < 0) return;
     bRoeBild_Click(sender, e);
 }
 #endregion

@@ -241,6 +241,7 @@ namespace PRAXIS_Stick
 
         private void bRp_Click(object sender, EventArgs e)
         {
+            if (dgvRezepte.Rows.Count == 0) { return; }
             if (Program.Land == "DE")
             {
                 // Germany gets its own prescription form. Every other country uses Rp.
@@ -261,6 +262,7 @@ namespace PRAXIS_Stick
 
         private void rbApotheke_CheckedChanged(object sender, EventArgs e)
         {
+            if (dgvRezepte.Rows.Count == 0) { return; }
             if (dgvRezepte.CurrentRow.Cells["Apotheke"].Value.ToString() == "")
             {
                 // An empty cell means the selected row has no pharmacy. IsNull replaces DBNull
@@ -301,6 +303,7 @@ namespace PRAXIS_Stick
 
         private void dgvRezepte_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0) return;
             this.bRp_Click(sender,e);
         }
 

@@ -132,10 +132,11 @@ namespace PRAXIS_Stick
             {
                 try
                 {
-                    root.SelectSingleNode("Testament").InnerText = tbTestament.Text = "";
+                    // A missing element is added, so the deletion is saved.
+                    (root.SelectSingleNode("Testament") ?? root.AppendChild(xmldata.CreateElement("Testament"))).InnerText = tbTestament.Text = "";
                     if (!init)
                     {
-                        lDatum.Text = root.SelectSingleNode("Datum").InnerText = DateTime.Now.Date.ToString("d");
+                        lDatum.Text = (root.SelectSingleNode("Datum") ?? root.AppendChild(xmldata.CreateElement("Datum"))).InnerText = DateTime.Now.Date.ToString("d");
                     }
                 }
                 catch
@@ -164,14 +165,14 @@ namespace PRAXIS_Stick
                 try
                 {
                     // AccessibleName of the box names the XML element, so one handler serves both
-                    // boxes.
-                    if (root.SelectSingleNode(((TextBox)sender).AccessibleName).InnerText != ((TextBox)sender).Text)
+                    // boxes. A missing element is added, so the edit is saved.
+                    if ((root.SelectSingleNode(((TextBox)sender).AccessibleName) ?? root.AppendChild(xmldata.CreateElement(((TextBox)sender).AccessibleName))).InnerText != ((TextBox)sender).Text)
                     {
                         root.SelectSingleNode(((TextBox)sender).AccessibleName).InnerText = ((TextBox)sender).Text;
                         if (!init)
                         {
                             string s;
-                            lDatum.Text = root.SelectSingleNode("Datum").InnerText = s = DateTime.Now.Date.ToString("d");
+                            lDatum.Text = (root.SelectSingleNode("Datum") ?? root.AppendChild(xmldata.CreateElement("Datum"))).InnerText = s = DateTime.Now.Date.ToString("d");
                         }
                     }
                 }

@@ -295,6 +295,7 @@ namespace PRAXIS_Stick
 
         private void dgvUeberweisungen_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0) return;
             // zeigen eine Überweisung
             bUW_Click(sender, e);
         }

@@ -333,6 +333,7 @@ namespace PRAXIS_Stick
 
 		private void dgvUntersuchungen_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
 		{
+			if (e.RowIndex < 0) return;
 			// Opens a file only when the current row has one.
 			if (bDatei.Visible)
 				bDatei_Click(sender,e);

@@ -245,6 +245,7 @@ public class Zahnstatus : Form
 
 	private void dgvStatus_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
 	{
+		if (e.RowIndex < 0) return;
 		bStatus_Click(sender, e);
 	}
 
