@@ -112,7 +112,7 @@ namespace Installation
                             catch (Exception er)
                             {
                                 MessageBox.Show(er.Message);
-                                continue;
+                                return;
                             }
                             break;
                         case "<CID>": // Cookie-ID
@@ -174,7 +174,7 @@ namespace Installation
                             catch (Exception er)
                             {
                                 MessageBox.Show(er.Message);
-                                continue;
+                                return;
                             }
                             break;
                         case "<SRC>": // Dateien auf den Stick kopieren
@@ -204,7 +204,7 @@ namespace Installation
                             catch (Exception er)
                             {
                                 MessageBox.Show(er.Message);
-                                continue;
+                                return;
                             }
                             break;
                     } // switch

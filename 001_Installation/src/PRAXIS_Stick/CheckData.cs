@@ -110,22 +110,26 @@ namespace PRAXIS_Stick
                 crc = (ushort)(sum % 0xFFFF);
                 if (crc == 0) crc = 0xFFFF;
                 File.WriteAllBytes(GetUserPath() + dPfad + dDatei + ".ZIP", NBuffer);
-                var FSOriginal = new FileStream(GetUserPath() + dPfad + dDatei + ".ZIP", FileMode.Open);
-                var brSt = new BinaryReader(new GZipStream(FSOriginal, CompressionMode.Decompress));
-                var FSFingerprint = new FileStream(GetUserPath() + dPfad + dDatei, FileMode.Append, FileAccess.Write);
-                byte[] buf = new byte[0x8000];
-                do
+                using (var FSOriginal = new FileStream(GetUserPath() + dPfad + dDatei + ".ZIP", FileMode.Open))
+                using (var brSt = new BinaryReader(new GZipStream(FSOriginal, CompressionMode.Decompress)))
+                using (var FSFingerprint = new FileStream(GetUserPath() + dPfad + dDatei, FileMode.Append, FileAccess.Write))
                 {
-                    buf = brSt.ReadBytes(0x8000);
-                    FSFingerprint.Write(buf, 0, buf.Length);
-                } while (buf.Length >= 0x8000);
-                brSt.Close(); FSOriginal.Close(); FSFingerprint.Close();
+                    byte[] buf = new byte[0x8000];
+                    do
+                    {
+                        buf = brSt.ReadBytes(0x8000);
+                        FSFingerprint.Write(buf, 0, buf.Length);
+                    } while (buf.Length >= 0x8000);
+                    brSt.Close(); FSOriginal.Close(); FSFingerprint.Close();
+                }
                 File.Delete(GetUserPath() + dPfad + dDatei + ".ZIP");
                 return true;
             }
             catch (System.Exception e)
             {
                 MessageBox.Show(e.Message);
+                // A half-written copy would count as decoded on the next call.
+                try { File.Delete(GetUserPath() + dPfad + dDatei); } catch { }
             }
             return false;
         }
@@ -178,16 +182,21 @@ namespace PRAXIS_Stick
             if (cid.Length < 255) return false;
             try
             {
-                var stream = new FileStream(GetUserPath() + dPfad + dDatei, FileMode.Open, FileAccess.Read);
-                byte[] res = new byte[stream.Length];
-                stream.Read(res, 0, res.Length);
-                stream.Close();
-                var zstream = new FileStream(GetUserPath() + dPfad + dDatei + ".ZIP", FileMode.Create);
-                var bw = new GZipStream(zstream, CompressionMode.Compress);
-                bw.Write(res, 0, res.Length);
-                bw.Flush();
-                bw.Close();
-                zstream.Close();
+                byte[] res;
+                using (var stream = new FileStream(GetUserPath() + dPfad + dDatei, FileMode.Open, FileAccess.Read))
+                {
+                    res = new byte[stream.Length];
+                    stream.Read(res, 0, res.Length);
+                    stream.Close();
+                }
+                using (var zstream = new FileStream(GetUserPath() + dPfad + dDatei + ".ZIP", FileMode.Create))
+                using (var bw = new GZipStream(zstream, CompressionMode.Compress))
+                {
+                    bw.Write(res, 0, res.Length);
+                    bw.Flush();
+                    bw.Close();
+                    zstream.Close();
+                }
                 File.Delete(GetUserPath() + dPfad + dDatei);
                 File.Move(GetUserPath() + dPfad + dDatei + ".ZIP", GetUserPath() + dPfad + dDatei);
                 var now = System.DateTime.UtcNow;
