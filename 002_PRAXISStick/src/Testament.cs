@@ -132,11 +132,10 @@ namespace PRAXIS_Stick
             {
                 try
                 {
-                    // A missing element is added, so the deletion is saved.
-                    (root.SelectSingleNode("Testament") ?? root.AppendChild(xmldata.CreateElement("Testament"))).InnerText = tbTestament.Text = "";
+                    Element("Testament").InnerText = tbTestament.Text = "";
                     if (!init)
                     {
-                        lDatum.Text = (root.SelectSingleNode("Datum") ?? root.AppendChild(xmldata.CreateElement("Datum"))).InnerText = DateTime.Now.Date.ToString("d");
+                        lDatum.Text = Element("Datum").InnerText = DateTime.Now.Date.ToString("d");
                     }
                 }
                 catch
@@ -158,6 +157,14 @@ namespace PRAXIS_Stick
             }
         }
 
+        /// <summary>
+        /// The element of the loaded file, added when the file lacks it, so that an edit is saved.
+        /// </summary>
+        XmlNode Element(string name)
+        {
+            return root.SelectSingleNode(name) ?? root.AppendChild(xmldata.CreateElement(name));
+        }
+
         private void tbTexte_Validated(object sender, EventArgs e)
         {
             try
@@ -165,14 +172,14 @@ namespace PRAXIS_Stick
                 try
                 {
                     // AccessibleName of the box names the XML element, so one handler serves both
-                    // boxes. A missing element is added, so the edit is saved.
-                    if ((root.SelectSingleNode(((TextBox)sender).AccessibleName) ?? root.AppendChild(xmldata.CreateElement(((TextBox)sender).AccessibleName))).InnerText != ((TextBox)sender).Text)
+                    // boxes.
+                    if (Element(((TextBox)sender).AccessibleName).InnerText != ((TextBox)sender).Text)
                     {
                         root.SelectSingleNode(((TextBox)sender).AccessibleName).InnerText = ((TextBox)sender).Text;
                         if (!init)
                         {
                             string s;
-                            lDatum.Text = (root.SelectSingleNode("Datum") ?? root.AppendChild(xmldata.CreateElement("Datum"))).InnerText = s = DateTime.Now.Date.ToString("d");
+                            lDatum.Text = Element("Datum").InnerText = s = DateTime.Now.Date.ToString("d");
                         }
                     }
                 }
