@@ -178,13 +178,13 @@ namespace PRAXIS_Stick
 		}
 		
 		/// <summary>
-		/// auswahl is the position of the Arzt element to show. passwort is kept as cid and
+		/// auswahl is the position of the Arzt element to show. cid is kept and
 		/// compared with CheckData.card_id before any change is stored.
 		/// </summary>
-		public BRechte(int auswahl, string passwort) : this()
+		public BRechte(int auswahl, string cid) : this()
 		{
 			this.index = auswahl;
-			this.cid = passwort;
+			this.cid = cid;
 		}
 		
 		#region Ereignismethoden

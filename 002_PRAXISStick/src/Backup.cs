@@ -39,15 +39,15 @@ namespace PRAXIS_Stick
         private string tmporig = "";
 
         /// <summary>
-        /// The parameter passwort is kept as cid and later compared with CheckData.card_id.
+        /// cid is kept and later compared with CheckData.card_id.
         /// verzeichnis is plain concatenation, so sPfad must end with a separator: "X:\\P\\" +
         /// "Bak" gives "X:\\P\\Bak".
         /// </summary>
-        public Backup(string passwort, string sPfad, string sBackVerzeichnis)
+        public Backup(string cid, string sPfad, string sBackVerzeichnis)
         {
             InitializeComponent();
             Tools.Resize(this);
-            cid = passwort;
+            this.cid = cid;
             back_verzeichnis = sBackVerzeichnis;
             pfad = sPfad;
             verzeichnis = sPfad + sBackVerzeichnis;

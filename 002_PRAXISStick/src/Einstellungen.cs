@@ -35,7 +35,7 @@ namespace PRAXIS_Stick
         /// The passed card ID is kept and compared with CheckData.card_id before every write. When
         /// they differ, the controls can still change but nothing is stored.
         /// </summary>
-        public Einstellungen(string passwort)
+        public Einstellungen(string cid)
         {
             // Anzeigefenster initialisieren
             InitializeComponent();
@@ -47,7 +47,7 @@ namespace PRAXIS_Stick
             plZugriff.Enabled = true;
 
             // Kartenausweis für spätere Uberprüfung speichern
-            this.cid = passwort;
+            this.cid = cid;
         }
 
         #region Event-Handler

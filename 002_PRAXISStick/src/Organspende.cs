@@ -52,14 +52,14 @@ namespace PRAXIS_Stick
         private bool init = true;
 
         /// <summary>
-        /// The value passed in is kept as cid. The password check only goes ahead while it equals
+        /// The card id passed in is kept as cid. The password check only goes ahead while it equals
         /// CheckData.card_id.
         /// </summary>
-        public Organspende(string passwort)
+        public Organspende(string cid)
         {
             this.InitializeComponent();
             Tools.Resize(this);
-            this.cid = passwort;
+            this.cid = cid;
             this.toolTip1.SetToolTip(this.tbPasswort, "Passwort für das Editieren der Daten eintragen");
         }
 

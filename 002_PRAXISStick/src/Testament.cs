@@ -39,19 +39,19 @@ namespace PRAXIS_Stick
         /// The argument is kept as cid and must equal CheckData.card_id before any password check
         /// runs.
         /// </summary>
-        public Testament(string passwort)
+        public Testament(string cid)
         {
             InitializeComponent();
             Tools.Resize(this);
 
-            cid = passwort;
+            this.cid = cid;
         }
 
         /// <summary>
         /// Die gleiche Maske fuer ein anderes Dokument: element benennt die Datei und den Text.
         /// </summary>
-        protected Testament(string passwort, string element, string titel)
-            : this(passwort)
+        protected Testament(string cid, string element, string titel)
+            : this(cid)
         {
             xmlFile = element + ".xml";
             tbTestament.AccessibleName = element;
