@@ -67,8 +67,8 @@ namespace PRAXIS_Stick
 
 			XmlDocument aerzte = new XmlDocument();
 			aerzte.Load(CheckData.GetUserPath() + "Aerzte.xml");
-			XmlNode liste1 = aerzte.DocumentElement;
-			int anzahl1 = liste1.SelectNodes("Arzt").Count;
+			XmlNode arztListe = aerzte.DocumentElement;
+			int anzahlArzt = arztListe.SelectNodes("Arzt").Count;
 							
 			//----------------- Tabelle füllen -----------------------
 			try
@@ -120,9 +120,9 @@ namespace PRAXIS_Stick
 					try
 					{
 						string code = auswahl.SelectSingleNode("ArztCode").InnerText;
-						for (int j=0; j < anzahl1; j++)
+						for (int j=0; j < anzahlArzt; j++)
 						{
-							XmlNode arzt = liste1.SelectNodes("Arzt").Item(j);
+							XmlNode arzt = arztListe.SelectNodes("Arzt").Item(j);
 							try
 							{
 								if (code == arzt.SelectSingleNode("ArztCode").InnerText)

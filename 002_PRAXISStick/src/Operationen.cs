@@ -73,7 +73,7 @@ namespace PRAXIS_Stick
 
             node = aerzte.DocumentElement;
 
-            int count1 = node.SelectNodes("Arzt").Count;
+            int countArzt = node.SelectNodes("Arzt").Count;
 
             try
             {
@@ -132,7 +132,7 @@ namespace PRAXIS_Stick
                         // matches, Arzt and Fach stay empty.
                         code = node_L.SelectSingleNode("ArztCode").InnerText;  // ArztCode
 
-                        for (int j = 0; j < count1; j++)
+                        for (int j = 0; j < countArzt; j++)
                         {
                             XmlNode node_a = node.SelectNodes("Arzt").Item(j);
 

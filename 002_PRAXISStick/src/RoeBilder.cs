@@ -44,9 +44,9 @@ namespace PRAXIS_Stick
             // The user path must end with a separator, because the file name is appended directly.
             xmlRB.Load(CheckData.GetUserPath() + "RoeBilder.xml");
             XmlNode xmlRBele = xmlRB.DocumentElement;
-            int i1 = xmlRBele.SelectNodes("RoeBild").Count;
+            int anzahlBilder = xmlRBele.SelectNodes("RoeBild").Count;
             // With no records, the grid stays unbound and only Hilfe and OK remain usable.
-            if (i1 == 0)
+            if (anzahlBilder == 0)
             {
                 MessageBox.Show("Keine Daten vorhanden", "", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 bRoeBild.Visible = gbAuswahl.Visible = false;
@@ -65,7 +65,7 @@ namespace PRAXIS_Stick
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.Load(CheckData.GetUserPath() + "Aerzte.xml");
             XmlNode xmlEle = xmlDoc.DocumentElement;
-            int i2 = xmlEle.SelectNodes("Arzt").Count;
+            int anzahlAerzte = xmlEle.SelectNodes("Arzt").Count;
 
 
             // DataTable aufbauen
@@ -99,10 +99,10 @@ namespace PRAXIS_Stick
 
                 System.IFormatProvider culture = new System.Globalization.CultureInfo("de-DE", true);
                 DataRow dr;
-                for (int i = 0; i < i1; i++)
+                for (int i = 0; i < anzahlBilder; i++)
                 {
                     // für jeden Datensatz in "RoeBilder.xml" bearbeiten
-                    XmlNode n1 = xmlRBele.SelectNodes("RoeBild").Item(i);
+                    XmlNode bild = xmlRBele.SelectNodes("RoeBild").Item(i);
                     dr = tabelle.NewRow();
 
                     // Datum                    
@@ -110,7 +110,7 @@ namespace PRAXIS_Stick
                     {
                         // The de-DE culture parses dates such as 03.04.2012 the same way on any
                         // machine. If parsing fails, Datum stays DBNull.
-                        dr["Datum"] = DateTime.Parse(n1.SelectSingleNode("Datum").InnerText, culture);
+                        dr["Datum"] = DateTime.Parse(bild.SelectSingleNode("Datum").InnerText, culture);
                     }
                     catch
                     {
@@ -122,7 +122,7 @@ namespace PRAXIS_Stick
                     // A missing element makes SelectSingleNode return null. The exception is
                     // swallowed and the column stays DBNull, so one bad field never drops the
                     // record.
-                    dr["Organ"] = n1.SelectSingleNode("Organ").InnerText;
+                    dr["Organ"] = bild.SelectSingleNode("Organ").InnerText;
                     }
                     catch
                     {
@@ -131,7 +131,7 @@ namespace PRAXIS_Stick
                     // Pfad
                     try
                     {
-                        dr["Pfad"] = n1.SelectSingleNode("RoeBildDatei").InnerText;
+                        dr["Pfad"] = bild.SelectSingleNode("RoeBildDatei").InnerText;
                     }
                     catch
                     {
@@ -140,7 +140,7 @@ namespace PRAXIS_Stick
                     // Id
                     try
                     {
-                    dr["Id"] = n1.SelectSingleNode("Id").InnerText;
+                    dr["Id"] = bild.SelectSingleNode("Id").InnerText;
                     }
                     catch
                     {
@@ -152,15 +152,15 @@ namespace PRAXIS_Stick
                     try
                     {
                         // Daten für den Arzt in "Aerzte.xml" suchen mit "Arztcode" starten
-                        String s1 = n1.SelectSingleNode("ArztCode").InnerText;
+                        String arztCode = bild.SelectSingleNode("ArztCode").InnerText;
                         // If no doctor matches, Arzt and Fach stay DBNull.
-                        for (int k = 0; k < i2; k++)
+                        for (int k = 0; k < anzahlAerzte; k++)
                         {
-                            XmlNode n2 = xmlEle.SelectNodes("Arzt").Item(k);
+                            XmlNode arzt = xmlEle.SelectNodes("Arzt").Item(k);
                             try
                             {
                                 // Arzt gefunden
-                                if (s1 == n2.SelectSingleNode("ArztCode").InnerText)
+                                if (arztCode == arzt.SelectSingleNode("ArztCode").InnerText)
                                 {
                                     // If Zusatz, Name or Vorname is missing, Arzt stays empty. A
                                     // space follows Zusatz only when it is non-empty, so "Dr."
@@ -170,10 +170,10 @@ namespace PRAXIS_Stick
                                     {                                        
                                         // Zusatz + "" + Name + "" + Vorname
                                         dr["Arzt"] =
-                                            (n2.SelectSingleNode("Zusatz").InnerText == "" ?	 
-                                            "" : n2.SelectSingleNode("Zusatz").InnerText + " ") +
-                                            n2.SelectSingleNode("Name").InnerText + " " +
-                                            n2.SelectSingleNode("Vorname").InnerText;
+                                            (arzt.SelectSingleNode("Zusatz").InnerText == "" ?	 
+                                            "" : arzt.SelectSingleNode("Zusatz").InnerText + " ") +
+                                            arzt.SelectSingleNode("Name").InnerText + " " +
+                                            arzt.SelectSingleNode("Vorname").InnerText;
                                     }
                                     catch
                                     {
@@ -182,7 +182,7 @@ namespace PRAXIS_Stick
                                     // Fach
                                     try
                                     {
-                                        dr["Fach"] = n2.SelectSingleNode("Fach").InnerText;
+                                        dr["Fach"] = arzt.SelectSingleNode("Fach").InnerText;
                                     }
                                     catch
                                     {

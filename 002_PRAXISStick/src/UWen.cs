@@ -64,11 +64,11 @@ namespace PRAXIS_Stick
                 bUW.Visible = gbAuswahl.Visible = false;
                 return;
             }
-            XmlDocument dokument2 = new XmlDocument();
+            XmlDocument arztDokument = new XmlDocument();
             // Arztverzeichnis
-            dokument2.Load(CheckData.GetUserPath() + "Aerzte.xml");
-            wurzel = dokument2.DocumentElement;
-            int maximum2 = wurzel.SelectNodes("Arzt").Count;
+            arztDokument.Load(CheckData.GetUserPath() + "Aerzte.xml");
+            wurzel = arztDokument.DocumentElement;
+            int maximumArzt = wurzel.SelectNodes("Arzt").Count;
             try
             {
                 // On a repeated load the columns and the view are kept and only the rows are
@@ -151,7 +151,7 @@ namespace PRAXIS_Stick
                     try
                     {
                         kennung = knoten.SelectSingleNode("ArztCode").InnerText;
-                        for (zaehler = 0; zaehler < maximum2; zaehler++)
+                        for (zaehler = 0; zaehler < maximumArzt; zaehler++)
                         {
                             wurzelArzt = wurzel.SelectNodes("Arzt").Item(zaehler);
                             try
@@ -183,7 +183,7 @@ namespace PRAXIS_Stick
                         // DBNull.
                         if (kennung.Length > 0)
                         {
-                            for (j = 0; j < maximum2; j++)
+                            for (j = 0; j < maximumArzt; j++)
                             {
                                 wurzelAA = wurzel.SelectNodes("Arzt").Item(j);
                                 try

@@ -66,10 +66,10 @@ public class Vorsorgen : Form
 		}
 		else
 		{
-			XmlDocument xmlDocument2 = new XmlDocument();
-			xmlDocument2.Load(CheckData.GetUserPath() + "Aerzte.xml");
-			XmlNode documentElement2 = xmlDocument2.DocumentElement;
-			int count2 = documentElement2.SelectNodes("Arzt").Count;
+			XmlDocument aerzteDokument = new XmlDocument();
+			aerzteDokument.Load(CheckData.GetUserPath() + "Aerzte.xml");
+			XmlNode aerzteElement = aerzteDokument.DocumentElement;
+			int anzahlAerzte = aerzteElement.SelectNodes("Arzt").Count;
 
 			try
 			{
@@ -96,7 +96,7 @@ public class Vorsorgen : Form
 
 				for (int i = 0; i < count; i++)
 				{
-					string text = "";
+					string arztCode = "";
 					XmlNode xmlNode = documentElement.SelectNodes("Vorsorge").Item(i);
 					DataRow dataRow = tabelle.NewRow();
 
@@ -125,37 +125,37 @@ public class Vorsorgen : Form
 
 					try
 					{
-						text = xmlNode.SelectSingleNode("ArztCode").InnerText;
+						arztCode = xmlNode.SelectSingleNode("ArztCode").InnerText;
 
 						// The first doctor whose ArztCode matches wins. If none matches, Arzt and
 						// Fach stay empty.
-						for (int j = 0; j < count2; j++)
+						for (int j = 0; j < anzahlAerzte; j++)
 						{
-							XmlNode xmlNode2 = documentElement2.SelectNodes("Arzt").Item(j);
+							XmlNode arzt = aerzteElement.SelectNodes("Arzt").Item(j);
 
 							try
 							{
-								if (text == xmlNode2.SelectSingleNode("ArztCode").InnerText)
+								if (arztCode == arzt.SelectSingleNode("ArztCode").InnerText)
 								{
 									try
 									{
-										string text2 = "";
+										string zusatz = "";
 
 										// The Zusatz prefix and its trailing space are added only
 										// when Zusatz is non-empty.
-										if (xmlNode2.SelectSingleNode("Zusatz").InnerText != "")
+										if (arzt.SelectSingleNode("Zusatz").InnerText != "")
 										{
-											text2 = xmlNode2.SelectSingleNode("Zusatz").InnerText + " ";
+											zusatz = arzt.SelectSingleNode("Zusatz").InnerText + " ";
 										}
 
-										dataRow["Arzt"] = text2 + xmlNode2.SelectSingleNode("Name").InnerText + " " + xmlNode2.SelectSingleNode("Vorname").InnerText;
+										dataRow["Arzt"] = zusatz + arzt.SelectSingleNode("Name").InnerText + " " + arzt.SelectSingleNode("Vorname").InnerText;
 									}
 									catch
 									{ }
 
 									try
 									{
-										dataRow["Fach"] = xmlNode2.SelectSingleNode("Fach").InnerText;
+										dataRow["Fach"] = arzt.SelectSingleNode("Fach").InnerText;
 									}
 									catch
 									{ }
