@@ -942,12 +942,12 @@ namespace PRAXIS_Stick
 			{
 				if (rechte[i] != original[i])
 				{
-					string zwei = i.ToString();
+					string platz = i.ToString();
 					// The box is found by AccessibleName among the form's direct controls, where
 					// all checkboxes sit.
 					foreach (Control c in Controls)
 					{
-						if (c.AccessibleName == zwei)
+						if (c.AccessibleName == platz)
 						{
 							try
 							{

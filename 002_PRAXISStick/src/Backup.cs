@@ -335,11 +335,11 @@ namespace PRAXIS_Stick
                         File.SetAttributes(dst + dirs[i].Name, FileAttributes.Directory);
                         Directory.SetCreationTime(dst + dirs[i].Name, Directory.GetCreationTime(src + dirs[i].Name));
                     }
-                    FileAttributes curs_attributes = File.GetAttributes(dst + dirs[i].Name);
-                    FileAttributes actual_attributes = File.GetAttributes(src + dirs[i].Name);
-                    if (!actual_attributes.Equals(curs_attributes))
+                    FileAttributes dst_attributes = File.GetAttributes(dst + dirs[i].Name);
+                    FileAttributes src_attributes = File.GetAttributes(src + dirs[i].Name);
+                    if (!src_attributes.Equals(dst_attributes))
                     {
-                        File.SetAttributes(dst + dirs[i].Name, actual_attributes);
+                        File.SetAttributes(dst + dirs[i].Name, src_attributes);
                     }
                     // Recurses only after the folder exists, with trailing backslashes kept on
                     // both sides.
@@ -373,11 +373,11 @@ namespace PRAXIS_Stick
                         File.SetAttributes(dst + files[i].Name, FileAttributes.Normal);
                         File.SetCreationTimeUtc(dst + files[i].Name, File.GetCreationTimeUtc(src + files[i].Name));
                     }
-                    FileAttributes curs_attributes = File.GetAttributes(dst + files[i].Name);
-                    FileAttributes actual_attributes = File.GetAttributes(src + files[i].Name);
-                    if (!actual_attributes.Equals(curs_attributes))
+                    FileAttributes dst_attributes = File.GetAttributes(dst + files[i].Name);
+                    FileAttributes src_attributes = File.GetAttributes(src + files[i].Name);
+                    if (!src_attributes.Equals(dst_attributes))
                     {
-                        File.SetAttributes(dst + files[i].Name, actual_attributes);
+                        File.SetAttributes(dst + files[i].Name, src_attributes);
                     }
                 }
                 catch (Exception e)

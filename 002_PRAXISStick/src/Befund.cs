@@ -98,8 +98,8 @@ namespace PRAXIS_Stick
 			try
 			{
 				befundpfad = befund.SelectSingleNode("BefundDatei").InnerText;
-				ushort filecrc = 0, crc = (ushort) Convert.ToInt32(befund.SelectSingleNode("Byte").InnerText);
-				bool decoded = CheckData.DateiDekodierenEx(befundpfad, "BEFUNDE\\", crc, out filecrc);
+				ushort filecrc = 0, cryptBytes = (ushort) Convert.ToInt32(befund.SelectSingleNode("Byte").InnerText);
+				bool decoded = CheckData.DateiDekodierenEx(befundpfad, "BEFUNDE\\", cryptBytes, out filecrc);
 				// The file passes if its checksum equals the stored CRC, or if decoding succeeded
 				// and returned 0. Otherwise the file is deleted and nothing is shown.
 				if (filecrc != (ushort) Convert.ToInt32(befund.SelectSingleNode("CRC").InnerText) && !(filecrc == 0 & decoded))

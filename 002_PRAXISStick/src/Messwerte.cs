@@ -434,31 +434,31 @@ namespace PRAXIS_Stick
                         dgvTabelle.Rows[i].Cells["Datum"].DataGridView.Focus();
                         return;
                     }
-                int anzahl = 0;
+                int zeile = 0;
                 System.Data.DataRow neu = tabelle.NewRow();
                 neu["Datum"] = DateTime.Now.Date;
                 // The view is sorted by date descending, so row 0 is the most recent row shown.
                 // Its readings and derived values are copied into a new row dated today.
-                if (dgvTabelle.Rows[anzahl].Cells[COL_SYST].Value != DBNull.Value)
-                    neu["Systolisch"] = ((UInt16)dgvTabelle.Rows[anzahl].Cells[COL_SYST].Value);
-                if (dgvTabelle.Rows[anzahl].Cells[COL_DIAST].Value != DBNull.Value)
-                    neu["Diastolisch"] = ((UInt16)dgvTabelle.Rows[anzahl].Cells[COL_DIAST].Value);
-                if (dgvTabelle.Rows[anzahl].Cells[COL_PF].Value != DBNull.Value)
-                    neu["Pulsfrequenz"] = ((UInt16)dgvTabelle.Rows[anzahl].Cells[COL_PF].Value);
-                if (dgvTabelle.Rows[anzahl].Cells[COL_TEMPERATUR].Value != DBNull.Value)
-                    neu["Temperatur"] = ((float)dgvTabelle.Rows[anzahl].Cells[COL_TEMPERATUR].Value);
-                if (dgvTabelle.Rows[anzahl].Cells[COL_GROESSE].Value != DBNull.Value)
-                    neu["Groesse"] = ((UInt16)dgvTabelle.Rows[anzahl].Cells[COL_GROESSE].Value);
-                if (dgvTabelle.Rows[anzahl].Cells[COL_GEWICHT].Value != DBNull.Value)
-                    neu["Gewicht"] = ((float)dgvTabelle.Rows[anzahl].Cells[COL_GEWICHT].Value);
-                if (dgvTabelle.Rows[anzahl].Cells[COL_BMI].Value != DBNull.Value)
-                    neu["BMI"] = ((float)dgvTabelle.Rows[anzahl].Cells[COL_BMI].Value);
-                if (dgvTabelle.Rows[anzahl].Cells[COL_GVON].Value != DBNull.Value)
-                    neu["NormalgewichtVon"] = ((float)dgvTabelle.Rows[anzahl].Cells[COL_GVON].Value);
-                if (dgvTabelle.Rows[anzahl].Cells[COL_GVON].Value != DBNull.Value)
-                    neu["Idealgewicht"] = ((float)dgvTabelle.Rows[anzahl].Cells[COL_GIDEAL].Value);
-                if (dgvTabelle.Rows[anzahl].Cells[COL_GIDEAL].Value != DBNull.Value)
-                    neu["NormalgewichtBis"] = ((float)dgvTabelle.Rows[anzahl].Cells[COL_GBIS].Value);
+                if (dgvTabelle.Rows[zeile].Cells[COL_SYST].Value != DBNull.Value)
+                    neu["Systolisch"] = ((UInt16)dgvTabelle.Rows[zeile].Cells[COL_SYST].Value);
+                if (dgvTabelle.Rows[zeile].Cells[COL_DIAST].Value != DBNull.Value)
+                    neu["Diastolisch"] = ((UInt16)dgvTabelle.Rows[zeile].Cells[COL_DIAST].Value);
+                if (dgvTabelle.Rows[zeile].Cells[COL_PF].Value != DBNull.Value)
+                    neu["Pulsfrequenz"] = ((UInt16)dgvTabelle.Rows[zeile].Cells[COL_PF].Value);
+                if (dgvTabelle.Rows[zeile].Cells[COL_TEMPERATUR].Value != DBNull.Value)
+                    neu["Temperatur"] = ((float)dgvTabelle.Rows[zeile].Cells[COL_TEMPERATUR].Value);
+                if (dgvTabelle.Rows[zeile].Cells[COL_GROESSE].Value != DBNull.Value)
+                    neu["Groesse"] = ((UInt16)dgvTabelle.Rows[zeile].Cells[COL_GROESSE].Value);
+                if (dgvTabelle.Rows[zeile].Cells[COL_GEWICHT].Value != DBNull.Value)
+                    neu["Gewicht"] = ((float)dgvTabelle.Rows[zeile].Cells[COL_GEWICHT].Value);
+                if (dgvTabelle.Rows[zeile].Cells[COL_BMI].Value != DBNull.Value)
+                    neu["BMI"] = ((float)dgvTabelle.Rows[zeile].Cells[COL_BMI].Value);
+                if (dgvTabelle.Rows[zeile].Cells[COL_GVON].Value != DBNull.Value)
+                    neu["NormalgewichtVon"] = ((float)dgvTabelle.Rows[zeile].Cells[COL_GVON].Value);
+                if (dgvTabelle.Rows[zeile].Cells[COL_GVON].Value != DBNull.Value)
+                    neu["Idealgewicht"] = ((float)dgvTabelle.Rows[zeile].Cells[COL_GIDEAL].Value);
+                if (dgvTabelle.Rows[zeile].Cells[COL_GIDEAL].Value != DBNull.Value)
+                    neu["NormalgewichtBis"] = ((float)dgvTabelle.Rows[zeile].Cells[COL_GBIS].Value);
                 neu["Id"] = "";
                 neu["Aenderung"] = 'N';
                 dgvTabelle.CurrentCell = null;
@@ -590,11 +590,11 @@ namespace PRAXIS_Stick
                     // is loaded and saved again for every row.
                     if ((char)dgvTabelle.Rows[ri].Cells["Aenderung"].Value == 'N')
                     {
-                        int code1 = 0;
-                        Id = Crypt.Crypto(Crypt.IdString(), anwender, out code1);
-                        // The record is written only when code1 is positive. Otherwise the save
+                        int ergebnis = 0;
+                        Id = Crypt.Crypto(Crypt.IdString(), anwender, out ergebnis);
+                        // The record is written only when ergebnis is positive. Otherwise the save
                         // stops with a message, and the row stays new.
-                        if (code1 > 0)
+                        if (ergebnis > 0)
                         {
                             XmlNode aufzeichnung;
                             

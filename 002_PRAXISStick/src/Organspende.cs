@@ -579,14 +579,14 @@ namespace PRAXIS_Stick
             }
             catch { }
 
-            bool flag = (this.tbPasswort.Text == CheckData.GetPW());
+            bool ok = (this.tbPasswort.Text == CheckData.GetPW());
             File.Delete(CheckData.GetUserPath() + "PW.xml");
 
             // The group box starts disabled in the designer. Only a matching password enables
             // editing, and a wrong one disables it again.
-            this.gbOrganspende.Enabled = flag;
+            this.gbOrganspende.Enabled = ok;
 
-            if (flag)
+            if (ok)
             {
                 this.errorProvider1.SetError(this.tbPasswort, "");
                 this.tbPasswort.Text = "";
@@ -618,7 +618,7 @@ namespace PRAXIS_Stick
         /// </summary>
         private void bOK_Click(object sender, EventArgs e)
         {
-            bool flag3 = false;
+            bool geaendert = false;
             // The check uses the text box, not the node. An already empty box causes no write.
             if (!this.rbAusnahme.Checked && this.tbAusnahme.Text.Length > 0)
             {
@@ -627,7 +627,7 @@ namespace PRAXIS_Stick
                     this.erster.SelectSingleNode("AOrgan").InnerText = "";
                 }
                 catch { }
-                flag3 = true;
+                geaendert = true;
             }
             if (!this.rbAuswahl.Checked && this.tbAuswahl.Text.Length > 0)
             {
@@ -636,7 +636,7 @@ namespace PRAXIS_Stick
                     this.erster.SelectSingleNode("WOrgan").InnerText = "";
                 }
                 catch { }
-                flag3 = true;
+                geaendert = true;
             }
             if (!this.rbKontaktperson.Checked)
             {
@@ -647,7 +647,7 @@ namespace PRAXIS_Stick
                         this.erster.SelectSingleNode("Name").InnerText = "";
                     }
                     catch { }
-                    flag3 = true;
+                    geaendert = true;
                 }
                 if (this.tbTelefon.Text.Length > 0)
                 {
@@ -656,7 +656,7 @@ namespace PRAXIS_Stick
                         this.erster.SelectSingleNode("Telefon").InnerText = "";
                     }
                     catch { }
-                    flag3 = true;
+                    geaendert = true;
                 }
                 if (this.tbStrasse.Text.Length > 0)
                 {
@@ -665,7 +665,7 @@ namespace PRAXIS_Stick
                         this.erster.SelectSingleNode("Strasse").InnerText = "";
                     }
                     catch { }
-                    flag3 = true;
+                    geaendert = true;
                 }
                 if (this.tbOrt.Text.Length > 0)
                 {
@@ -674,12 +674,12 @@ namespace PRAXIS_Stick
                         this.erster.SelectSingleNode("Ort").InnerText = "";
                     }
                     catch { }
-                    flag3 = true;
+                    geaendert = true;
                 }
             }
             // The file is saved only if some text was cleared. Clearing does not touch Datum or
             // Bestaetigt.
-            if (flag3)
+            if (geaendert)
             {
                 this.organspende.Save(CheckData.GetUserPath() + Organspende.xmlFile);
                 try

@@ -431,31 +431,31 @@ namespace PRAXIS_Stick
         XmlNode erster_az = az.DocumentElement;
         int anzahl_az = erster_az.SelectNodes("Arzt").Count;
         for(int pos=0;pos<anzahl_az;pos++)
-        { XmlNode fond = erster_az.SelectNodes("Arzt").Item(pos);
+        { XmlNode arzt = erster_az.SelectNodes("Arzt").Item(pos);
           try
-          { if(fond.SelectSingleNode("ArztCode").InnerText == code)
+          { if(arzt.SelectSingleNode("ArztCode").InnerText == code)
             { int zeile = 0;
               while(zeile<Stempel_Linien) linien[zeile++] = "";
               try
-              { linien[0] = fond.SelectSingleNode("Titel").InnerText;
+              { linien[0] = arzt.SelectSingleNode("Titel").InnerText;
               }
               catch
               { linien[0] = "";
               }
               try
-              { linien[1] = fond.SelectSingleNode("Name").InnerText+" "+fond.SelectSingleNode("Vorname").InnerText;
+              { linien[1] = arzt.SelectSingleNode("Name").InnerText+" "+arzt.SelectSingleNode("Vorname").InnerText;
               }
               catch
               { linien[1] = "";
               }
               try
-              { linien[2] = fond.SelectSingleNode("Fach").InnerText;
+              { linien[2] = arzt.SelectSingleNode("Fach").InnerText;
               }
               catch
               { linien[2] = "";
               }
               try
-              { linien[3] = fond.SelectSingleNode("Strasse").InnerText;
+              { linien[3] = arzt.SelectSingleNode("Strasse").InnerText;
               }
               catch
               { linien[3] = "";
@@ -464,23 +464,23 @@ namespace PRAXIS_Stick
               // Land uses Program.Land as the prefix instead. A missing PLZ or Ort blanks the
               // whole line.
               try
-              { linien[4] = fond.SelectSingleNode("Land").InnerText;
-                linien[4] = (linien[4]==""?Program.Land+"-":linien[4]+"-") + fond.SelectSingleNode("PLZ").InnerText+" "+fond.SelectSingleNode("Ort").InnerText;
+              { linien[4] = arzt.SelectSingleNode("Land").InnerText;
+                linien[4] = (linien[4]==""?Program.Land+"-":linien[4]+"-") + arzt.SelectSingleNode("PLZ").InnerText+" "+arzt.SelectSingleNode("Ort").InnerText;
               }
               catch
               { linien[4] = "";
               }
               try
-              { if(fond.SelectSingleNode("Telefon").InnerText.Length > 0)
-                { linien[5] = "Tel.: "+fond.SelectSingleNode("Telefon").InnerText;
+              { if(arzt.SelectSingleNode("Telefon").InnerText.Length > 0)
+                { linien[5] = "Tel.: "+arzt.SelectSingleNode("Telefon").InnerText;
                 }
               }
               catch
               { linien[5] = "";
               }
               try
-              { if(fond.SelectSingleNode("ArztNummer").InnerText.Length > 0)
-                { linien[6] = "Arztnr.: "+fond.SelectSingleNode("ArztNummer").InnerText;
+              { if(arzt.SelectSingleNode("ArztNummer").InnerText.Length > 0)
+                { linien[6] = "Arztnr.: "+arzt.SelectSingleNode("ArztNummer").InnerText;
                 }
               }
               catch

@@ -90,10 +90,10 @@ namespace PRAXIS_Stick
                     // or empty Medikament element skips that slot.
                     for (int n = 1; n <= 3; n++)
                     {
-                        string k_ = "", nn = n.ToString();
-                        try { k_ = xR.SelectSingleNode("Medikament" + nn).InnerText; }
+                        string medikament = "", nn = n.ToString();
+                        try { medikament = xR.SelectSingleNode("Medikament" + nn).InnerText; }
                         catch { continue; }
-                        if (k_ == "") { continue; }
+                        if (medikament == "") { continue; }
 
                         DataRow r = tabelle.NewRow();
                         // An unparsable or missing date leaves Datum as DBNull rather than
@@ -102,7 +102,7 @@ namespace PRAXIS_Stick
                         // Privat is true only for the exact text "1".
                         try { r["Privat"] = xR.SelectSingleNode("Privat").InnerText == "1"; }
                         catch { r["Privat"] = false; }
-                        r["Medikament"] = k_;
+                        r["Medikament"] = medikament;
                         try { r["Morgen"] = xR.SelectSingleNode("Morgen" + nn).InnerText; } catch { }
                         try { r["Mittag"] = xR.SelectSingleNode("Mittag" + nn).InnerText; } catch { }
                         try { r["Abend"] = xR.SelectSingleNode("Abend" + nn).InnerText; } catch { }
@@ -245,14 +245,14 @@ namespace PRAXIS_Stick
             if (Program.Land == "DE")
             {
                 // Germany gets its own prescription form. Every other country uses Rp.
-                Rp_DE Form = new Rp_DE((int)dgvRezepte.CurrentRow.Cells["Zaehler"].Value);
-                Form.ShowDialog();
-                Form.Dispose();
+                Rp_DE rpDE = new Rp_DE((int)dgvRezepte.CurrentRow.Cells["Zaehler"].Value);
+                rpDE.ShowDialog();
+                rpDE.Dispose();
                 return;
             }
-            Rp Forma = new Rp((int)dgvRezepte.CurrentRow.Cells["Zaehler"].Value);
-            Forma.ShowDialog();
-            Forma.Dispose();
+            Rp rp = new Rp((int)dgvRezepte.CurrentRow.Cells["Zaehler"].Value);
+            rp.ShowDialog();
+            rp.Dispose();
         }
 
         private void rbAlle_CheckedChanged(object sender, EventArgs e)

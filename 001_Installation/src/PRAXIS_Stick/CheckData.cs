@@ -112,15 +112,15 @@ namespace PRAXIS_Stick
                 File.WriteAllBytes(GetUserPath() + dPfad + dDatei + ".ZIP", NBuffer);
                 using (var FSOriginal = new FileStream(GetUserPath() + dPfad + dDatei + ".ZIP", FileMode.Open))
                 using (var brSt = new BinaryReader(new GZipStream(FSOriginal, CompressionMode.Decompress)))
-                using (var FSFingerprint = new FileStream(GetUserPath() + dPfad + dDatei, FileMode.Append, FileAccess.Write))
+                using (var FSAusgabe = new FileStream(GetUserPath() + dPfad + dDatei, FileMode.Append, FileAccess.Write))
                 {
                     byte[] buf = new byte[0x8000];
                     do
                     {
                         buf = brSt.ReadBytes(0x8000);
-                        FSFingerprint.Write(buf, 0, buf.Length);
+                        FSAusgabe.Write(buf, 0, buf.Length);
                     } while (buf.Length >= 0x8000);
-                    brSt.Close(); FSOriginal.Close(); FSFingerprint.Close();
+                    brSt.Close(); FSOriginal.Close(); FSAusgabe.Close();
                 }
                 File.Delete(GetUserPath() + dPfad + dDatei + ".ZIP");
                 return true;
