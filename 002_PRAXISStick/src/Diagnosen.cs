@@ -15,7 +15,7 @@ namespace PRAXIS_Stick {
 		private System.Windows.Forms.RadioButton rbArzt;
 		private System.Windows.Forms.RadioButton rbDatum;
 		private System.Windows.Forms.RadioButton rbAlle;
-		private System.Windows.Forms.DataGridView dgvAllergien;
+		private System.Windows.Forms.DataGridView dgvDiagnosen;
 		private DataTable tabelle;
 		private DataView sicht;
 		private System.Windows.Forms.Button bOK;
@@ -128,20 +128,20 @@ namespace PRAXIS_Stick {
 					tabelle.Rows.Add(Zeile);
 				}
 				// Column indexes follow the table order Datum, ICD, Diagnose, Arzt, Fach, Id.
-				dgvAllergien.DataSource = sicht;
+				dgvDiagnosen.DataSource = sicht;
 				// "d" shows the short date of the current culture.
-				dgvAllergien.Columns[0].DefaultCellStyle.Format = "d";
-				dgvAllergien.Columns[0].HeaderText = "Seit";
-				dgvAllergien.Columns[0].Width = (int)(70 * Konstanten.SKALA_BREITE);
-				dgvAllergien.Columns[0].DefaultCellStyle.BackColor = Color.LightCyan;
-				dgvAllergien.Columns[0].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-				dgvAllergien.Columns[1].Width = (int)(60 * Konstanten.SKALA_BREITE);
-				dgvAllergien.Columns[2].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
-				dgvAllergien.Columns[2].SortMode = DataGridViewColumnSortMode.NotSortable;
-				dgvAllergien.Columns[2].DefaultCellStyle.BackColor = Color.Gainsboro;
-				dgvAllergien.Columns[3].DefaultCellStyle.BackColor =  Color.Beige;
-				dgvAllergien.Columns[4].DefaultCellStyle.BackColor = Color.WhiteSmoke;
-				dgvAllergien.Columns[5].Visible = false;
+				dgvDiagnosen.Columns[0].DefaultCellStyle.Format = "d";
+				dgvDiagnosen.Columns[0].HeaderText = "Seit";
+				dgvDiagnosen.Columns[0].Width = (int)(70 * Konstanten.SKALA_BREITE);
+				dgvDiagnosen.Columns[0].DefaultCellStyle.BackColor = Color.LightCyan;
+				dgvDiagnosen.Columns[0].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+				dgvDiagnosen.Columns[1].Width = (int)(60 * Konstanten.SKALA_BREITE);
+				dgvDiagnosen.Columns[2].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+				dgvDiagnosen.Columns[2].SortMode = DataGridViewColumnSortMode.NotSortable;
+				dgvDiagnosen.Columns[2].DefaultCellStyle.BackColor = Color.Gainsboro;
+				dgvDiagnosen.Columns[3].DefaultCellStyle.BackColor =  Color.Beige;
+				dgvDiagnosen.Columns[4].DefaultCellStyle.BackColor = Color.WhiteSmoke;
+				dgvDiagnosen.Columns[5].Visible = false;
 				// The newest diagnosis comes first.
 				sicht.Sort = "Datum DESC";
 			} catch(Exception ex) {
@@ -179,11 +179,11 @@ namespace PRAXIS_Stick {
 		/// </summary>
 		private void rbSort(string p) {
 			// With no rows CurrentRow is null, so this check must come first.
-			if(dgvAllergien.Rows.Count == 0) return;
+			if(dgvDiagnosen.Rows.Count == 0) return;
 			// A DBNull cell gives "" here, so an empty value keeps the current filter.
-			if(dgvAllergien.CurrentRow.Cells[p].Value.ToString() == "") return;
+			if(dgvDiagnosen.CurrentRow.Cells[p].Value.ToString() == "") return;
 			// Single quotes are doubled for the filter expression, so O'Neil becomes O''Neil.
-			this.sicht.RowFilter = p + "='" + dgvAllergien.CurrentRow.Cells[p].Value.ToString().Replace("'", "''") + "'";
+			this.sicht.RowFilter = p + "='" + dgvDiagnosen.CurrentRow.Cells[p].Value.ToString().Replace("'", "''") + "'";
 		}
 
 		private void bHilfe_Click(object sender, System.EventArgs e) {
@@ -211,11 +211,11 @@ namespace PRAXIS_Stick {
 			this.rbArzt = new System.Windows.Forms.RadioButton();
 			this.rbDatum = new System.Windows.Forms.RadioButton();
 			this.rbAlle = new System.Windows.Forms.RadioButton();
-			this.dgvAllergien = new System.Windows.Forms.DataGridView();
+			this.dgvDiagnosen = new System.Windows.Forms.DataGridView();
 			this.bOK = new System.Windows.Forms.Button();
 			this.bHilfe = new System.Windows.Forms.Button();
 			this.gbAuswahl.SuspendLayout();
-			((System.ComponentModel.ISupportInitialize)(this.dgvAllergien)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.dgvDiagnosen)).BeginInit();
 			this.SuspendLayout();
 			// 
 			// gbAuswahl
@@ -293,27 +293,27 @@ namespace PRAXIS_Stick {
 			this.rbAlle.UseVisualStyleBackColor = true;
 			this.rbAlle.CheckedChanged += new System.EventHandler(this.rbAlle_CheckedChanged);
 			// 
-			// dgvAllergien
+			// dgvDiagnosen
 			// 
-			this.dgvAllergien.AllowUserToAddRows = false;
-			this.dgvAllergien.AllowUserToDeleteRows = false;
+			this.dgvDiagnosen.AllowUserToAddRows = false;
+			this.dgvDiagnosen.AllowUserToDeleteRows = false;
 			dataGridViewCellStyle1.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(192)))));
 			dataGridViewCellStyle1.SelectionBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
 			dataGridViewCellStyle1.SelectionForeColor = System.Drawing.Color.Maroon;
-			this.dgvAllergien.AlternatingRowsDefaultCellStyle = dataGridViewCellStyle1;
-			this.dgvAllergien.BackgroundColor = System.Drawing.Color.AliceBlue;
-			this.dgvAllergien.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-			this.dgvAllergien.CausesValidation = false;
-			this.dgvAllergien.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-			this.dgvAllergien.EditMode = System.Windows.Forms.DataGridViewEditMode.EditProgrammatically;
-			this.dgvAllergien.GridColor = System.Drawing.SystemColors.ControlText;
-			this.dgvAllergien.Location = new System.Drawing.Point(12, 12);
-			this.dgvAllergien.MultiSelect = false;
-			this.dgvAllergien.Name = "dgvAllergien";
-			this.dgvAllergien.ReadOnly = true;
-			this.dgvAllergien.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
-			this.dgvAllergien.Size = new System.Drawing.Size(674, 267);
-			this.dgvAllergien.TabIndex = 0;
+			this.dgvDiagnosen.AlternatingRowsDefaultCellStyle = dataGridViewCellStyle1;
+			this.dgvDiagnosen.BackgroundColor = System.Drawing.Color.AliceBlue;
+			this.dgvDiagnosen.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+			this.dgvDiagnosen.CausesValidation = false;
+			this.dgvDiagnosen.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+			this.dgvDiagnosen.EditMode = System.Windows.Forms.DataGridViewEditMode.EditProgrammatically;
+			this.dgvDiagnosen.GridColor = System.Drawing.SystemColors.ControlText;
+			this.dgvDiagnosen.Location = new System.Drawing.Point(12, 12);
+			this.dgvDiagnosen.MultiSelect = false;
+			this.dgvDiagnosen.Name = "dgvDiagnosen";
+			this.dgvDiagnosen.ReadOnly = true;
+			this.dgvDiagnosen.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+			this.dgvDiagnosen.Size = new System.Drawing.Size(674, 267);
+			this.dgvDiagnosen.TabIndex = 0;
 			// 
 			// bOK
 			// 
@@ -345,7 +345,7 @@ namespace PRAXIS_Stick {
 			this.ControlBox = false;
 			this.Controls.Add(this.bHilfe);
 			this.Controls.Add(this.gbAuswahl);
-			this.Controls.Add(this.dgvAllergien);
+			this.Controls.Add(this.dgvDiagnosen);
 			this.Controls.Add(this.bOK);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
 			this.KeyPreview = true;
@@ -356,7 +356,7 @@ namespace PRAXIS_Stick {
 			this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.Diagnosen_KeyUp);
 			this.gbAuswahl.ResumeLayout(false);
 			this.gbAuswahl.PerformLayout();
-			((System.ComponentModel.ISupportInitialize)(this.dgvAllergien)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.dgvDiagnosen)).EndInit();
 			this.ResumeLayout(false);
 
 		}

@@ -102,7 +102,7 @@ namespace PRAXIS_Stick
     /// KeyPreview is set, so F1 reaches the form even when a child control has focus. Handled stops
     /// the control from handling the same key.
     /// </summary>
-    private void Rp_AT_KeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
+    private void Rp_KeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
     { if (e.KeyCode == Keys.F1)
       { bHilfe_Click(sender,e);
         e.Handled = true;
@@ -1446,7 +1446,7 @@ namespace PRAXIS_Stick
       this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
       this.Text = "PRAXISstick: Kassenrezept";
       this.Load += new System.EventHandler(this.Rp_Load);
-      this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.Rp_AT_KeyUp);
+      this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.Rp_KeyUp);
       this.ResumeLayout(false);
       this.PerformLayout();
 

@@ -54,7 +54,7 @@ namespace PRAXIS_Stick
             index = uw_auswahl;
         }
 
-        private void UW_AT_KeyUp(object sender, KeyEventArgs e)
+        private void UW_KeyUp(object sender, KeyEventArgs e)
         {
             // Relies on KeyPreview so F1 reaches the form from any control.
             if (e.KeyCode == Keys.F1)
@@ -482,7 +482,7 @@ namespace PRAXIS_Stick
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "PRAXISstick: Überweisung";
             this.Load += new EventHandler(this.UW_Load);
-            this.KeyUp += new KeyEventHandler(this.UW_AT_KeyUp);
+            this.KeyUp += new KeyEventHandler(this.UW_KeyUp);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
