@@ -22,8 +22,8 @@ namespace PRAXIS_Stick
 		/// Slots 0..59 hold the 15 four-field groups, 60..69 the five two-field groups; see Pos4
 		/// and Pos2.
 		/// </summary>
-		private bool[] rechte = new bool[70];
-		private bool[] original = new bool[70];
+		private bool[] rechte = new bool[BERECHTIGUNGEN];
+		private bool[] original = new bool[BERECHTIGUNGEN];
 		private const int BERECHTIGUNGEN = 70;
 		private const int BERECHTIGUNG_2_FELDER = 60;
 		private CheckBox[] cbListe = new CheckBox[(int)Pos2.ENDE2];

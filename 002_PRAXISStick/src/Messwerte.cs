@@ -182,24 +182,24 @@ namespace PRAXIS_Stick
                     dgvTabelle.Columns[0].DefaultCellStyle.Format = "d";
                     dgvTabelle.Columns[0].Width = (int)(70 * Konstanten.SKALA_BREITE);
                     dgvTabelle.Columns[0].DefaultCellStyle.BackColor = Color.LightCyan;
-                    dgvTabelle.Columns[1].HeaderText = "Blutdruck\nsystolisch";
-                    dgvTabelle.Columns[2].HeaderText = "Blutdruck\ndiastolisch";
-                    dgvTabelle.Columns[3].HeaderText = "Puls";
-                    dgvTabelle.Columns[2].DefaultCellStyle.BackColor = dgvTabelle.Columns[3].DefaultCellStyle.BackColor = dgvTabelle.Columns[1].DefaultCellStyle.BackColor = Color.Beige;
-                    dgvTabelle.Columns[4].HeaderText = "Temperatur\n(°C)";
-                    dgvTabelle.Columns[4].DefaultCellStyle.BackColor = Color.WhiteSmoke;
-                    dgvTabelle.Columns[5].HeaderText = (Program.Land=="CH"?"Grösse":"Größe") + "\n(cm)";
-                    dgvTabelle.Columns[5].DefaultCellStyle.BackColor = dgvTabelle.Columns[6].DefaultCellStyle.BackColor = Color.GhostWhite;
-                    dgvTabelle.Columns[6].HeaderText = "Gewicht\n(kg)";
-                    dgvTabelle.Columns[7].DefaultCellStyle.BackColor = Color.FloralWhite;
-                    dgvTabelle.Columns[8].HeaderText = "Normalgewicht\nvon (kg)";
-                    dgvTabelle.Columns[9].HeaderText = "Idealgewicht\n(kg)";
+                    dgvTabelle.Columns[COL_SYST].HeaderText = "Blutdruck\nsystolisch";
+                    dgvTabelle.Columns[COL_DIAST].HeaderText = "Blutdruck\ndiastolisch";
+                    dgvTabelle.Columns[COL_PF].HeaderText = "Puls";
+                    dgvTabelle.Columns[COL_DIAST].DefaultCellStyle.BackColor = dgvTabelle.Columns[COL_PF].DefaultCellStyle.BackColor = dgvTabelle.Columns[COL_SYST].DefaultCellStyle.BackColor = Color.Beige;
+                    dgvTabelle.Columns[COL_TEMPERATUR].HeaderText = "Temperatur\n(°C)";
+                    dgvTabelle.Columns[COL_TEMPERATUR].DefaultCellStyle.BackColor = Color.WhiteSmoke;
+                    dgvTabelle.Columns[COL_GROESSE].HeaderText = (Program.Land=="CH"?"Grösse":"Größe") + "\n(cm)";
+                    dgvTabelle.Columns[COL_GROESSE].DefaultCellStyle.BackColor = dgvTabelle.Columns[COL_GEWICHT].DefaultCellStyle.BackColor = Color.GhostWhite;
+                    dgvTabelle.Columns[COL_GEWICHT].HeaderText = "Gewicht\n(kg)";
+                    dgvTabelle.Columns[COL_BMI].DefaultCellStyle.BackColor = Color.FloralWhite;
+                    dgvTabelle.Columns[COL_GVON].HeaderText = "Normalgewicht\nvon (kg)";
+                    dgvTabelle.Columns[COL_GIDEAL].HeaderText = "Idealgewicht\n(kg)";
                     dgvTabelle.Columns[COL_GBIS].HeaderText = "Normalgewicht\nbis (kg)";
-                    dgvTabelle.Columns[0].DefaultCellStyle.Alignment = dgvTabelle.Columns[1].DefaultCellStyle.Alignment = dgvTabelle.Columns[2].DefaultCellStyle.Alignment = dgvTabelle.Columns[3].DefaultCellStyle.Alignment = dgvTabelle.Columns[4].DefaultCellStyle.Alignment = dgvTabelle.Columns[5].DefaultCellStyle.Alignment = dgvTabelle.Columns[6].DefaultCellStyle.Alignment = dgvTabelle.Columns[7].DefaultCellStyle.Alignment = dgvTabelle.Columns[8].DefaultCellStyle.Alignment = dgvTabelle.Columns[9].DefaultCellStyle.Alignment = dgvTabelle.Columns[COL_GBIS].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-                    dgvTabelle.Columns[1].AutoSizeMode = dgvTabelle.Columns[2].AutoSizeMode = dgvTabelle.Columns[3].AutoSizeMode = dgvTabelle.Columns[4].AutoSizeMode = dgvTabelle.Columns[5].AutoSizeMode = dgvTabelle.Columns[6].AutoSizeMode = dgvTabelle.Columns[7].AutoSizeMode = dgvTabelle.Columns[8].AutoSizeMode = dgvTabelle.Columns[9].AutoSizeMode = dgvTabelle.Columns[COL_GBIS].AutoSizeMode = DataGridViewAutoSizeColumnMode.ColumnHeader;
-                    dgvTabelle.Columns[1].SortMode = dgvTabelle.Columns[2].SortMode = dgvTabelle.Columns[3].SortMode = dgvTabelle.Columns[4].SortMode = dgvTabelle.Columns[5].SortMode = dgvTabelle.Columns[6].SortMode = dgvTabelle.Columns[7].SortMode = dgvTabelle.Columns[8].SortMode = dgvTabelle.Columns[9].SortMode = dgvTabelle.Columns[COL_GBIS].SortMode = DataGridViewColumnSortMode.NotSortable;
-                    dgvTabelle.Columns[7].ReadOnly = dgvTabelle.Columns[8].ReadOnly = dgvTabelle.Columns[9].ReadOnly = dgvTabelle.Columns[COL_GBIS].ReadOnly = true;
-                    dgvTabelle.Columns[9].DefaultCellStyle.BackColor = dgvTabelle.Columns[8].DefaultCellStyle.BackColor = dgvTabelle.Columns[COL_GBIS].DefaultCellStyle.BackColor = Color.LightYellow;
+                    dgvTabelle.Columns[0].DefaultCellStyle.Alignment = dgvTabelle.Columns[COL_SYST].DefaultCellStyle.Alignment = dgvTabelle.Columns[COL_DIAST].DefaultCellStyle.Alignment = dgvTabelle.Columns[COL_PF].DefaultCellStyle.Alignment = dgvTabelle.Columns[COL_TEMPERATUR].DefaultCellStyle.Alignment = dgvTabelle.Columns[COL_GROESSE].DefaultCellStyle.Alignment = dgvTabelle.Columns[COL_GEWICHT].DefaultCellStyle.Alignment = dgvTabelle.Columns[COL_BMI].DefaultCellStyle.Alignment = dgvTabelle.Columns[COL_GVON].DefaultCellStyle.Alignment = dgvTabelle.Columns[COL_GIDEAL].DefaultCellStyle.Alignment = dgvTabelle.Columns[COL_GBIS].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                    dgvTabelle.Columns[COL_SYST].AutoSizeMode = dgvTabelle.Columns[COL_DIAST].AutoSizeMode = dgvTabelle.Columns[COL_PF].AutoSizeMode = dgvTabelle.Columns[COL_TEMPERATUR].AutoSizeMode = dgvTabelle.Columns[COL_GROESSE].AutoSizeMode = dgvTabelle.Columns[COL_GEWICHT].AutoSizeMode = dgvTabelle.Columns[COL_BMI].AutoSizeMode = dgvTabelle.Columns[COL_GVON].AutoSizeMode = dgvTabelle.Columns[COL_GIDEAL].AutoSizeMode = dgvTabelle.Columns[COL_GBIS].AutoSizeMode = DataGridViewAutoSizeColumnMode.ColumnHeader;
+                    dgvTabelle.Columns[COL_SYST].SortMode = dgvTabelle.Columns[COL_DIAST].SortMode = dgvTabelle.Columns[COL_PF].SortMode = dgvTabelle.Columns[COL_TEMPERATUR].SortMode = dgvTabelle.Columns[COL_GROESSE].SortMode = dgvTabelle.Columns[COL_GEWICHT].SortMode = dgvTabelle.Columns[COL_BMI].SortMode = dgvTabelle.Columns[COL_GVON].SortMode = dgvTabelle.Columns[COL_GIDEAL].SortMode = dgvTabelle.Columns[COL_GBIS].SortMode = DataGridViewColumnSortMode.NotSortable;
+                    dgvTabelle.Columns[COL_BMI].ReadOnly = dgvTabelle.Columns[COL_GVON].ReadOnly = dgvTabelle.Columns[COL_GIDEAL].ReadOnly = dgvTabelle.Columns[COL_GBIS].ReadOnly = true;
+                    dgvTabelle.Columns[COL_GIDEAL].DefaultCellStyle.BackColor = dgvTabelle.Columns[COL_GVON].DefaultCellStyle.BackColor = dgvTabelle.Columns[COL_GBIS].DefaultCellStyle.BackColor = Color.LightYellow;
                     dgvTabelle.Columns[11].Visible = dgvTabelle.Columns[12].Visible = false;
                     // Newest date first. Copying and the add searches depend on this order.
                     // Ends the edit begun on the unsorted first row, so that its value stays with it.
@@ -731,7 +731,7 @@ namespace PRAXIS_Stick
                             else if (bd > 200)
                                 dgvTabelle.Rows[ri].Cells[col].Value = (UInt16)200;
                             // Colouring waits until the other pressure column also holds a value.
-                            if (dgvTabelle.Rows[ri].Cells[col == 1 ? 2 : 1].Value != DBNull.Value)
+                            if (dgvTabelle.Rows[ri].Cells[col == COL_SYST ? COL_DIAST : COL_SYST].Value != DBNull.Value)
                                 Farbe_Blutdruck((UInt16)dgvTabelle.Rows[ri].Cells[COL_SYST].Value, (UInt16)dgvTabelle.Rows[ri].Cells[COL_DIAST].Value, ri);
                         }
                         else

@@ -95,8 +95,8 @@ namespace PRAXIS_Stick
 
         public const int BILD_BREITE = 1024;
         public const int BILD_HOEHE  =  768;
-        public static double SKALA_BREITE = Screen.PrimaryScreen.WorkingArea.Width  / 1024.0;
-        public static double SKALA_HOEHE  = Screen.PrimaryScreen.WorkingArea.Height / 768.0;
+        public static double SKALA_BREITE = Screen.PrimaryScreen.WorkingArea.Width  / (double)BILD_BREITE;
+        public static double SKALA_HOEHE  = Screen.PrimaryScreen.WorkingArea.Height / (double)BILD_HOEHE;
 
         public const String HILFE  = "PRAXIS-Stick.chm";
         public const String ANWENDUNG = "\\PRAXISstick\\";
