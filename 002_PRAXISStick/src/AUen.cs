@@ -309,7 +309,7 @@ namespace PRAXIS_Stick
 			HelpNavigator navigator = HelpNavigator.KeywordIndex;
 			// Zeige Hilfedatei
 			Help.ShowHelp(
-				this, CheckData.GetPath()  + "PRAXIS-Stick.chm", navigator, "Arbeitsunfähigkeitsbescheinigungen");
+				this, CheckData.GetPath()  + Konstanten.HILFE, navigator, "Arbeitsunfähigkeitsbescheinigungen");
 		}
 
 		private void bOK_Click(object sender, EventArgs e)

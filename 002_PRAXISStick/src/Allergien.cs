@@ -260,7 +260,7 @@ namespace PRAXIS_Stick
             HelpNavigator navigator = HelpNavigator.KeywordIndex;
             // Zeige Hilfedatei
             Help.ShowHelp(
-                this, CheckData.GetPath() + "PRAXIS-Stick.chm",
+                this, CheckData.GetPath() + Konstanten.HILFE,
                 navigator, hilfe);
         }
 

@@ -206,7 +206,7 @@ namespace PRAXIS_Stick
         private void bHilfe_Click(object sender, System.EventArgs e)
         {
             HelpNavigator hn = HelpNavigator.KeywordIndex;
-            Help.ShowHelp(this, CheckData.GetPath() + "PRAXIS-Stick.chm", hn, "Benutzerdetails");
+            Help.ShowHelp(this, CheckData.GetPath() + Konstanten.HILFE, hn, "Benutzerdetails");
         }
 
         private void bOK_Click(object sender, System.EventArgs e)

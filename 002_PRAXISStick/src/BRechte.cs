@@ -979,7 +979,7 @@ namespace PRAXIS_Stick
 		void bHilfe_Click(object sender, EventArgs e)
 		{
 			HelpNavigator hn = HelpNavigator.KeywordIndex;
-			Help.ShowHelp(this, CheckData.GetPath() + "PRAXIS-Stick.chm", hn,
+			Help.ShowHelp(this, CheckData.GetPath() + Konstanten.HILFE, hn,
 			              "Benutzerrechte");
 		}
 		

@@ -629,7 +629,7 @@ namespace PRAXIS_Stick
         private void bHilfe_Click(object sender, EventArgs e)
         {
             HelpNavigator nav = HelpNavigator.KeywordIndex;
-            Help.ShowHelp(this, CheckData.GetPath() + "PRAXIS-Stick.chm", nav, "Backup");
+            Help.ShowHelp(this, CheckData.GetPath() + Konstanten.HILFE, nav, "Backup");
         }
 
         /// <summary>

@@ -244,7 +244,7 @@ namespace PRAXIS_Stick
 		private void bHilfe_Click(object sender, EventArgs e)
 		{
 			System.Windows.Forms.HelpNavigator navigator = HelpNavigator.KeywordIndex;
-			Help.ShowHelp(this, CheckData.GetPath() + "PRAXIS-Stick.chm", navigator, "Befund");
+			Help.ShowHelp(this, CheckData.GetPath() + Konstanten.HILFE, navigator, "Befund");
 		}
 
 		// Rückkehr zur Befundliste

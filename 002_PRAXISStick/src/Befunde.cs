@@ -228,7 +228,7 @@ namespace PRAXIS_Stick
 		private void bHilfe_Click(object sender, EventArgs e)
 		{
 			System.Windows.Forms.HelpNavigator navigator = HelpNavigator.KeywordIndex;
-			Help.ShowHelp(this, CheckData.GetPath() + "PRAXIS-Stick.chm", navigator, "Befunde");
+			Help.ShowHelp(this, CheckData.GetPath() + Konstanten.HILFE, navigator, "Befunde");
 		}
 
 		// zurück zum Hauptmenu

@@ -183,7 +183,7 @@ namespace PRAXIS_Stick {
 		#region Vorgabe
 		private void bHilfe_Click(object sender, System.EventArgs e) {
 			HelpNavigator navigator = HelpNavigator.KeywordIndex ;
-			Help.ShowHelp(this,CheckData.GetPath() + "PRAXIS-Stick.chm",navigator,"Benutzer");
+			Help.ShowHelp(this,CheckData.GetPath() + Konstanten.HILFE,navigator,"Benutzer");
 		}
 
 		#endregion

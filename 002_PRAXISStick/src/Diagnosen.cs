@@ -188,7 +188,7 @@ namespace PRAXIS_Stick {
 
 		private void bHilfe_Click(object sender, System.EventArgs e) {
 			HelpNavigator navigator = HelpNavigator.KeywordIndex ;
-			Help.ShowHelp(this,CheckData.GetPath() + "PRAXIS-Stick.chm",navigator,"Diagnosen");
+			Help.ShowHelp(this,CheckData.GetPath() + Konstanten.HILFE,navigator,"Diagnosen");
 		}
 		#endregion
 

@@ -457,7 +457,7 @@ namespace PRAXIS_Stick
         {
             // Opens the help file from the program path at the keyword index entry
             // "Einstellungen".
-            Help.ShowHelp(this, CheckData.GetPath() + "PRAXIS-Stick.chm", HelpNavigator.KeywordIndex, "Einstellungen");
+            Help.ShowHelp(this, CheckData.GetPath() + Konstanten.HILFE, HelpNavigator.KeywordIndex, "Einstellungen");
         }
 
         /// <summary>

@@ -66,7 +66,7 @@ namespace PRAXIS_Stick
 
         private void bHilfe_Click(object sender, EventArgs e)
         {
-            Help.ShowHelp(this, CheckData.GetPath() + "PRAXIS-Stick.chm", HelpNavigator.KeywordIndex, "Info");
+            Help.ShowHelp(this, CheckData.GetPath() + Konstanten.HILFE, HelpNavigator.KeywordIndex, "Info");
         }
 
         private void bOK_Click(object sender, EventArgs e)

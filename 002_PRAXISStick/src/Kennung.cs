@@ -54,7 +54,7 @@ namespace PRAXIS_Stick
 
         private void bHilfe_Click(object sender, EventArgs e)
         {
-            Help.ShowHelp(this, CheckData.GetPath() + "PRAXIS-Stick.chm", HelpNavigator.KeywordIndex, "Backup");
+            Help.ShowHelp(this, CheckData.GetPath() + Konstanten.HILFE, HelpNavigator.KeywordIndex, "Backup");
         }
 
         protected override void Dispose(bool disposing)

@@ -177,7 +177,7 @@ namespace PRAXIS_Stick {
 
         private void bHilfe_Click(object sender, EventArgs e) {
             HelpNavigator Navigator = System.Windows.Forms.HelpNavigator.KeywordIndex;
-            Help.ShowHelp(this, CheckData.GetPath()+"PRAXIS-Stick.chm",Navigator,"Medikamente");
+            Help.ShowHelp(this, CheckData.GetPath()+Konstanten.HILFE,Navigator,"Medikamente");
         }
 
         private void bOK_Click(object sender, EventArgs e) {

@@ -1073,7 +1073,7 @@ namespace PRAXIS_Stick
         private void bHilfe_Click(object sender, EventArgs e)
         {
             HelpNavigator navigator = HelpNavigator.KeywordIndex;
-            Help.ShowHelp(this, CheckData.GetPath() + "PRAXIS-Stick.chm", navigator, "Messwerte");
+            Help.ShowHelp(this, CheckData.GetPath() + Konstanten.HILFE, navigator, "Messwerte");
         }
 
         private void bOK_Click(object sender, EventArgs e)

@@ -230,7 +230,7 @@ namespace PRAXIS_Stick
         {
             HelpNavigator navigator = HelpNavigator.KeywordIndex;
 
-            Help.ShowHelp(this, CheckData.GetPath() + "PRAXIS-Stick.chm", navigator, "Operationen");
+            Help.ShowHelp(this, CheckData.GetPath() + Konstanten.HILFE, navigator, "Operationen");
         }
 
         private void bOK_Click(object sender, EventArgs e)

@@ -608,7 +608,7 @@ namespace PRAXIS_Stick
         private void bHilfe_Click(object sender, EventArgs e)
         {
             HelpNavigator K = HelpNavigator.KeywordIndex;
-            Help.ShowHelp(this, CheckData.GetPath() + "PRAXIS-Stick.chm", K, "Organspendeausweis");
+            Help.ShowHelp(this, CheckData.GetPath() + Konstanten.HILFE, K, "Organspendeausweis");
         }
 
         /// <summary>

@@ -2411,7 +2411,7 @@ public class PRAXISstick : Form
 		// Navigator Objekt erstellen
 		hn = HelpNavigator.KeywordIndex; // Index
 		// Opens the help file from the stick at the keyword index entry "Hauptmenü".
-		Help.ShowHelp(this, CheckData.GetPath() + "PRAXIS-Stick.chm", hn, "Hauptmenü");
+		Help.ShowHelp(this, CheckData.GetPath() + Konstanten.HILFE, hn, "Hauptmenü");
 	}
 
 	void bOK_Click(object sender, EventArgs e)

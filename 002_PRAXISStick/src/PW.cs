@@ -75,7 +75,7 @@ namespace PRAXIS_Stick
 
         private void bHilfe_Click(object sender, EventArgs e)
         {
-            Help.ShowHelp(this, CheckData.GetPath() + "PRAXIS-Stick.chm", HelpNavigator.KeywordIndex, "Passwort");
+            Help.ShowHelp(this, CheckData.GetPath() + Konstanten.HILFE, HelpNavigator.KeywordIndex, "Passwort");
         }
 
         protected override void Dispose(bool disposing)

@@ -42,7 +42,7 @@ namespace PRAXIS_Stick
                     Environment.Exit(0);
                 }
 
-                string strPfad = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\PRAXISstick\\";
+                string strPfad = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + Konstanten.ANWENDUNG;
 
                 if (!Directory.Exists(strPfad))
                 {

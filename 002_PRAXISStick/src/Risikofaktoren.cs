@@ -190,7 +190,7 @@ namespace PRAXIS_Stick
 		private void bHilfe_Click(object sender, System.EventArgs e)
 		{
 			HelpNavigator Navi=HelpNavigator.KeywordIndex;
-			Help.ShowHelp(this,CheckData.GetPath()+"PRAXIS-Stick.chm",Navi,"Risikofaktoren");
+			Help.ShowHelp(this,CheckData.GetPath()+Konstanten.HILFE,Navi,"Risikofaktoren");
 		}
 
 		private void bOK_Click(object sender, System.EventArgs e)

@@ -353,7 +353,7 @@ namespace PRAXIS_Stick
 		private void bHilfe_Click(object sender, System.EventArgs e)
 		{
 			HelpNavigator hn=HelpNavigator.KeywordIndex;
-			Help.ShowHelp(this,CheckData.GetPath()+ "PRAXIS-Stick.chm",hn,"Röntgenbild"); 
+			Help.ShowHelp(this,CheckData.GetPath()+ Konstanten.HILFE,hn,"Röntgenbild"); 
 		}
 
 		#endregion

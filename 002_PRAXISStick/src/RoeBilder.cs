@@ -338,7 +338,7 @@ private void bHilfe_Click(object sender, EventArgs e)
     String fileName;
     System.Windows.Forms.HelpNavigator navigator;
 
-    fileName = CheckData.GetPath() + "PRAXIS-Stick.chm";
+    fileName = CheckData.GetPath() + Konstanten.HILFE;
     navigator = HelpNavigator.KeywordIndex;
     System.Windows.Forms.Help.ShowHelp(this, fileName, navigator, "Röntgenbilder");
 }

@@ -532,7 +532,7 @@ namespace PRAXIS_Stick
     { HelpNavigator hn = HelpNavigator.KeywordIndex;
       // The help file is taken from CheckData.GetPath, while the data files come from
       // CheckData.GetUserPath. "Rezept" is looked up in the keyword index.
-      Help.ShowHelp(this, CheckData.GetPath()+"PRAXIS-Stick.chm",hn,"Rezept");
+      Help.ShowHelp(this, CheckData.GetPath()+Konstanten.HILFE,hn,"Rezept");
     }
     private void bOK_Click(object sender, System.EventArgs e)
     { this.Close();

@@ -311,7 +311,7 @@ namespace PRAXIS_Stick
         {
             // The help file is looked up in the program directory and opened at the index keyword
             // "Rezepte".
-            Help.ShowHelp(this, CheckData.GetPath() + "PRAXIS-Stick.chm", HelpNavigator.KeywordIndex, "Rezepte");
+            Help.ShowHelp(this, CheckData.GetPath() + Konstanten.HILFE, HelpNavigator.KeywordIndex, "Rezepte");
         }
 
         private void bOK_Click(object sender, System.EventArgs e)

@@ -248,7 +248,7 @@ namespace PRAXIS_Stick
         private void bHilfe_Click(object sender, EventArgs e)
         {
             HelpNavigator style = HelpNavigator.KeywordIndex;
-            Help.ShowHelp(this, CheckData.GetPath() + "PRAXIS-Stick.chm", style, hilfe);            
+            Help.ShowHelp(this, CheckData.GetPath() + Konstanten.HILFE, style, hilfe);            
         }
 
         private void bOK_Click(object sender, EventArgs e)

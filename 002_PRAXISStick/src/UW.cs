@@ -224,7 +224,7 @@ namespace PRAXIS_Stick
         private void bHilfe_Click(object sender, EventArgs e)
         {
             HelpNavigator hn = HelpNavigator.KeywordIndex;
-            Help.ShowHelp(this, CheckData.GetPath() + "PRAXIS-Stick.chm", hn, "Überweisung");
+            Help.ShowHelp(this, CheckData.GetPath() + Konstanten.HILFE, hn, "Überweisung");
         }
 
         private void bOK_Click(object sender, EventArgs e)

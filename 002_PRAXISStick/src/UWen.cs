@@ -302,7 +302,7 @@ namespace PRAXIS_Stick
 
         private void bHilfe_Click(object sender, EventArgs e)
         {
-            Help.ShowHelp(this, CheckData.GetPath() + "PRAXIS-Stick.chm", HelpNavigator.KeywordIndex, "Überweisungen");
+            Help.ShowHelp(this, CheckData.GetPath() + Konstanten.HILFE, HelpNavigator.KeywordIndex, "Überweisungen");
         }
 
         private void bOK_Click(object sender, EventArgs e)

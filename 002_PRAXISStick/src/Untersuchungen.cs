@@ -354,7 +354,7 @@ namespace PRAXIS_Stick
 		private void bHilfe_Click(object sender, System.EventArgs e)
 		{
 			HelpNavigator nav = HelpNavigator.KeywordIndex;
-			Help.ShowHelp( this, CheckData.GetPath()+"PRAXIS-Stick.chm",nav,"Untersuchungen");
+			Help.ShowHelp( this, CheckData.GetPath()+Konstanten.HILFE,nav,"Untersuchungen");
 		}
 
 		private void bOK_Click(object sender, System.EventArgs e)

@@ -242,7 +242,7 @@ public class Vorsorgen : Form
 	private void bHilfe_Click(object sender, EventArgs e)
 	{
 		HelpNavigator navigator = HelpNavigator.KeywordIndex;
-		Help.ShowHelp(this, CheckData.GetPath() + "PRAXIS-Stick.chm", navigator, "Vorsorgeuntersuchungen");
+		Help.ShowHelp(this, CheckData.GetPath() + Konstanten.HILFE, navigator, "Vorsorgeuntersuchungen");
 	}
 
 	private void bOK_Click(object sender, EventArgs e)

@@ -252,7 +252,7 @@ public class Zahnstatus : Form
 	private void bHilfe_Click(object sender, EventArgs e)
 	{
 		HelpNavigator navigator = HelpNavigator.KeywordIndex;
-		Help.ShowHelp(this, CheckData.GetPath() + "PRAXIS-Stick.chm", navigator, "Zahnstatusse");
+		Help.ShowHelp(this, CheckData.GetPath() + Konstanten.HILFE, navigator, "Zahnstatusse");
 	}
 
 	private void bOK_Click(object sender, EventArgs e)

@@ -15,7 +15,7 @@ namespace PRAXIS_Stick
 		/// </summary>
 		public static bool Init_Stick { get; set; } = false;
         private static string cid = ""; //CardID
-        private static string anwender_pfad = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) + @"\PRAXISstick\";
+        private static string anwender_pfad = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) + Konstanten.ANWENDUNG;
         private static string pfad = "";
 
 		/// <summary>
