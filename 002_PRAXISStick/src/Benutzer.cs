@@ -84,7 +84,6 @@ namespace PRAXIS_Stick {
 				} else {
 					tabelle.Clear();
 				}
-				IFormatProvider format = new CultureInfo("de-DE");
 				DataRow Zeile;
 				for(int zaehler = 0; zaehler < anzahl; zaehler++) {
 					// The loop index is the entry's position among the Arzt nodes. It is kept in

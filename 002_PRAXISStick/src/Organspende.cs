@@ -244,11 +244,9 @@ namespace PRAXIS_Stick
                         }
                         catch { }
                     }
-                    XmlNode Datum = this.erster.SelectSingleNode("Datum");
-                    DateTime dt = DateTime.Now;
                     // "d" is the short date pattern of the current culture, so the stored text
                     // depends on the machine's regional settings.
-                    Datum.InnerText = dt.Date.ToString("d");
+                    this.erster.SelectSingleNode("Datum").InnerText = DateTime.Now.Date.ToString("d");
                 }
                 catch
                 {
@@ -302,9 +300,7 @@ namespace PRAXIS_Stick
                     // change it.
                     if (!this.init)
                     {
-                        XmlNode Datum = this.erster.SelectSingleNode("Datum");
-                        DateTime dt = DateTime.Now;
-                        Datum.InnerText = dt.Date.ToString("d");
+                        this.erster.SelectSingleNode("Datum").InnerText = DateTime.Now.Date.ToString("d");
                     }
                 }
                 catch
@@ -352,9 +348,7 @@ namespace PRAXIS_Stick
                     this.erster.SelectSingleNode("Ausnahme").InnerText = (this.rbAusnahme.Checked ? "1" : "0");
                     if (!this.init)
                     {
-                        XmlNode Datum = this.erster.SelectSingleNode("Datum");
-                        DateTime dt = DateTime.Now;
-                        Datum.InnerText = dt.Date.ToString("d");
+                        this.erster.SelectSingleNode("Datum").InnerText = DateTime.Now.Date.ToString("d");
                     }
                 }
                 catch
@@ -401,9 +395,7 @@ namespace PRAXIS_Stick
                     this.erster.SelectSingleNode("Auswahl").InnerText = (this.rbAuswahl.Checked ? "1" : "0");
                     if (!this.init)
                     {
-                        XmlNode Datum = this.erster.SelectSingleNode("Datum");
-                        DateTime dt = DateTime.Now;
-                        Datum.InnerText = dt.Date.ToString("d");
+                        this.erster.SelectSingleNode("Datum").InnerText = DateTime.Now.Date.ToString("d");
                     }
                 }
                 catch
@@ -450,9 +442,7 @@ namespace PRAXIS_Stick
                     this.erster.SelectSingleNode("Kontaktperson").InnerText = (this.rbKontaktperson.Checked ? "1" : "0");
                     if (!this.init)
                     {
-                        XmlNode Datum = this.erster.SelectSingleNode("Datum");
-                        DateTime dt = DateTime.Now;
-                        Datum.InnerText = dt.Date.ToString("d");
+                        this.erster.SelectSingleNode("Datum").InnerText = DateTime.Now.Date.ToString("d");
                     }
                 }
                 catch
@@ -498,9 +488,7 @@ namespace PRAXIS_Stick
                     this.erster.SelectSingleNode("Nichts").InnerText = (this.rbNichts.Checked ? "1" : "0");
                     if (!this.init)
                     {
-                        XmlNode Datum = this.erster.SelectSingleNode("Datum");
-                        DateTime dt = DateTime.Now;
-                        Datum.InnerText = dt.Date.ToString("d");
+                        this.erster.SelectSingleNode("Datum").InnerText = DateTime.Now.Date.ToString("d");
                     }
                 }
                 catch
@@ -534,9 +522,7 @@ namespace PRAXIS_Stick
                     this.erster.SelectSingleNode(((TextBox)sender).AccessibleName.Substring(2)).InnerText = ((TextBox)sender).Text;
                     if (!this.init)
                     {
-                        XmlNode Datum = this.erster.SelectSingleNode("Datum");
-                        DateTime dt = DateTime.Now;
-                        Datum.InnerText = dt.Date.ToString("d");
+                        this.erster.SelectSingleNode("Datum").InnerText = DateTime.Now.Date.ToString("d");
                     }
                 }
                 catch

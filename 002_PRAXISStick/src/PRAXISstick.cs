@@ -2407,9 +2407,7 @@ public class PRAXISstick : Form
 
 	void bHilfe_Click(object sender, EventArgs e)
 	{
-		HelpNavigator hn = new HelpNavigator();
-		// Navigator Objekt erstellen
-		hn = HelpNavigator.KeywordIndex; // Index
+		HelpNavigator hn = HelpNavigator.KeywordIndex; // Index
 		// Opens the help file from the stick at the keyword index entry "Hauptmenü".
 		Help.ShowHelp(this, CheckData.GetPath() + Konstanten.HILFE, hn, "Hauptmenü");
 	}

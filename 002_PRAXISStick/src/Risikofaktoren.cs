@@ -54,7 +54,7 @@ namespace PRAXIS_Stick
 			// unbound grid.
 			if (RfCnt==0)
 			{
-				DialogResult Result=MessageBox.Show("Keine Daten vorhanden","",
+				MessageBox.Show("Keine Daten vorhanden","",
 					MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
 				gbAuswahl.Visible=false;
 				return;

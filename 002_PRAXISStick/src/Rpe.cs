@@ -84,7 +84,7 @@ namespace PRAXIS_Stick
                 System.IFormatProvider format = new System.Globalization.CultureInfo("de-DE");
                 for (int i = 0; i < j; i++)
                 {
-                    XmlNode xR = (XmlNode)xRoot.SelectNodes("Rezept").Item(i);
+                    XmlNode xR = xRoot.SelectNodes("Rezept").Item(i);
                     // Each Rezept holds up to three medicine slots, with element names ending in 1
                     // to 3. Each slot with a medicine name becomes its own grid row, and a missing
                     // or empty Medikament element skips that slot.
@@ -128,7 +128,7 @@ namespace PRAXIS_Stick
                             bool apoTrue = false, arzTrue = false;
                             for (int ii = 0; ii < k; ii++)
                             {
-                                XmlNode xA = (XmlNode)xArz.SelectNodes("Arzt").Item(ii);
+                                XmlNode xA = xArz.SelectNodes("Arzt").Item(ii);
                                 try
                                 {
                                     bool apoB = false;

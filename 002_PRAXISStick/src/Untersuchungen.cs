@@ -211,11 +211,8 @@ namespace PRAXIS_Stick
 				dgvUntersuchungen.Columns[2].DefaultCellStyle.BackColor = Color.Beige;
 
 				dgvUntersuchungen.Columns[5].Width = (int)(39 * Konstanten.SKALA_BREITE);
-				bool erg;
-				// erg becomes false, so Id, Pfad, Byte and CRC are all hidden.
-				dgvUntersuchungen.Columns[7].Visible = erg = dgvUntersuchungen.Columns[8].Visible = false;
-				
-				dgvUntersuchungen.Columns[4].Visible = dgvUntersuchungen.Columns[6].Visible = erg;
+				// Id, Pfad, Byte and CRC are hidden.
+				dgvUntersuchungen.Columns[4].Visible = dgvUntersuchungen.Columns[6].Visible = dgvUntersuchungen.Columns[7].Visible = dgvUntersuchungen.Columns[8].Visible = false;
 
 
 				sicht.Sort="Datum DESC";
