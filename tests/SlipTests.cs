@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using PRAXIS_Stick;
 using Xunit;
 
-/// <summary>The slips mended in issue 6, each through the job that showed it.</summary>
+/// <summary>Mended slips, each through the job that showed it.</summary>
 public class SlipTests
 {
     [Fact]
