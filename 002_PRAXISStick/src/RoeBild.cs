@@ -8,7 +8,7 @@ using System.IO;
 namespace PRAXIS_Stick
 {
 	/// <summary>
-	/// Summary description for RoentgenBild.
+	/// Summary description for RoeBild.
 	/// </summary>
 
 	public class RoeBild : System.Windows.Forms.Form
